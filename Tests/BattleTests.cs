@@ -85,7 +85,7 @@ public class BattleTests : Play {
 	}
 
 	[Fact]
-	public void DefeatHealsTheHeroOnTheWorldMap () {
+	public void DefeatHealsTheHeroOnTheWorldMapAndClearsEveryBattleFlag () {
 		PlayerStatus.HP = 1;
 		Fight (ref Town6.flg_Battle_VillageHeadman6_truth);
 		Do ("press OnBattleButton", "press OnNormalAttack", "wait 1.5", "click", "wait 3");
@@ -93,5 +93,52 @@ public class BattleTests : Play {
 		Do ("click");
 		Assert.Equal ("WorldMap", Scene);
 		Assert.Equal (20, PlayerStatus.HP);
+		Assert.False (Town6.flg_Battle_VillageHeadman6_truth);
+	}
+
+	[Fact]
+	public void TheWitchsSpaceCutUsesHerMagicAttack () {
+		UnityEngine.Random.Source = new Rolls (8);
+		PlayerStatus.HP = PlayerStatus.MaxHP = 500;
+		Fight (ref Town6.flg_Battle_Witch);
+		Do ("press OnBattleButton", "press OnNormalAttack", "wait 1.5", "click", "wait 1.5");
+		Assert.Contains ("空間切断!!　132のダメージ", Screen);
+		Assert.Equal (368, PlayerStatus.HP);
+	}
+
+	[Fact]
+	public void AbsorptionsDamageFollowsTheSwing () {
+		UnityEngine.Random.Source = new Rolls (5, 0);
+		PlayerStatus.Int = 20;
+		PlayerStatus.MP = 30;
+		Fight (ref Town4.flg_Battle_VillageHeadman4);
+		Do ("press OnBattleButton", "press OnAbsorption", "wait 2.5");
+		Assert.Contains ("Enemy/HP : 84/100", Screen);
+	}
+
+	[Fact]
+	public void ASiftUsedAfterAnEarlierEscapeLastsUntilItsBattleEnds () {
+		UnityEngine.Random.Source = new Rolls (9);
+		CardinalCommon.CountMaterialSift = 1;
+		Fight (ref Town4.flg_Battle_Youth);
+		Do ("press OnEscapeButton", "wait 1");
+		Fight (ref Town4.flg_Battle_Youth);
+		Do ("press OnToolButton", "press OnMaterialSift", "wait 2.5");
+		Assert.Equal (4.5f, PlayerStatus.Str);
+		Do ("click", "wait 1.5", "click", "press OnEscapeButton", "wait 1");
+		Assert.Equal ("WorldMap", Scene);
+		Assert.Equal (3f, PlayerStatus.Str);
+	}
+}
+
+public class EarlyFoeTests : Play {
+
+	[Fact]
+	public void OnARollOfNineTheFoeStrikesOnce () {
+		UnityEngine.Random.Source = new Rolls (9);
+		PlayerStatus.HP = PlayerStatus.MaxHP = 100;
+		Do ("load Battle PlayerStatus EnemyStatus EnemyStatus2", "click", "press OnBattleButton", "press OnNormalAttack", "wait 1.5", "click", "wait 1");
+		Assert.Contains ("TalkText : 敵のターン\t\t杖を振る\t\t22のダメージ", Screen);
+		Assert.Equal (78, PlayerStatus.HP);
 	}
 }

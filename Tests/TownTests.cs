@@ -62,6 +62,23 @@ public class Town2Tests : Play {
 		Assert.Equal (2, CardinalCommon.CountHerb);
 		Assert.Equal (300, PlayerStatus.yen);
 	}
+
+	[Fact]
+	public void TheShopIntroNamesTheShopkeeperOnHerLines () {
+		Do ("load TownMap2", "press OnShop", "click");
+		Assert.Contains ("NameImage/Text : 店員さん", Do ("click"));
+	}
+
+	[Fact]
+	public void TheShopGreetsInTheTalkWindowBeforeTheShopOpens () {
+		WorldMap.flg_Town2_Shop = true;
+		Do ("load TownMap2");
+		string printed = Do ("press OnShop");
+		Assert.Contains ("+ TalkWindow/TalkImage/TalkText : いらっしゃいませ", printed);
+		Assert.DoesNotContain ("ShopWindow", printed);
+		Assert.Contains ("+ ShopWindow", Do ("wait 1.5"));
+		Assert.False (Talking);
+	}
 }
 
 public class Town3Tests : Play {
@@ -106,6 +123,17 @@ public class Town4Tests : Play {
 		Assert.Equal (1, CardinalCommon.CountLifePotion);
 		Assert.Equal (1, CardinalCommon.CountManaPotion);
 		Assert.Equal (0, PlayerStatus.yen);
+	}
+
+	[Fact]
+	public void TheGeneralsMailIsSoldHereAndShowsInTheArmourWindow () {
+		WorldMap.flg_Shop_BarbarianArmor = true;
+		PlayerStatus.yen = 1700;
+		Do ("load TownMap4", "press OnShop", "wait 1.5", "press OnButtonBarbarianArmor", "wait 1", "press OnLeave");
+		Assert.True (WorldMap.flg_Shop_GeneralMail);
+		Assert.True (WorldMap.flg_Shop_BarbarianArmor);
+		Assert.Equal (0, PlayerStatus.yen);
+		Assert.Contains ("ArmorWindow/GeneralMail\n", Do ("rclick", "press OnEquipmentButton", "press OnArmorButton"));
 	}
 }
 

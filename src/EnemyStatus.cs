@@ -161,6 +161,7 @@ public class EnemyStatus : MonoBehaviour
 				allEnemy[num].SetActive(false);
 			}
 			flg_Dead = false;
+			Battle.flg_Escape = false;
 			ActiveEnemy();
 			// This runs after ActiveEnemy because that call sets maxValue. A Slider clamps value
 			// to maxValue, so filling HP earlier would cap it at the old maximum.
@@ -1324,8 +1325,8 @@ public class EnemyStatus : MonoBehaviour
 	}
 
 	/// <summary>
-	/// This is the turn for the witch. Most moves are magic. The roll of 8 sets physical attack
-	/// against magic defense, at ×2.
+	/// This is the turn for the witch. Her moves are magic; the roll of 8 sets magic attack against
+	/// magic defense, at ×2.
 	/// </summary>
 	public virtual void EnemyTurn10()
 	{
@@ -1373,9 +1374,8 @@ public class EnemyStatus : MonoBehaviour
 			if (EnemyTurn == 8)
 			{
 				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "空間切断!!　");
-				// Example: MaterialAttack 20 against MagicDefense 30 gives -20, which is clamped
-				// to 1.
-				EnemyStatus.Damage = (EnemyStatus.MaterialAttack - PlayerStatus.MagicDefense) * 2;
+				// Example: MagicAttack 20 against MagicDefense 30 gives -20, which is clamped to 1.
+				EnemyStatus.Damage = (EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 2;
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;

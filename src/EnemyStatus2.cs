@@ -192,9 +192,8 @@ public class EnemyStatus2 : MonoBehaviour {
                 i = 0;
             }
 
-            // Roll 9 also matches the roll-9 check further down, so on a 9 both this and the staff
-            // attack run, and both subtract damage.
-            if (EnemyTurn >= 7 && EnemyTurn <= 9)
+            // Rolls 7 and 8 are a tackle; a 9 is left to the staff attack below.
+            if (EnemyTurn >= 7 && EnemyTurn <= 8)
             {
                 Battle.TalkText.text += "体当たり!!" + "\t\t";
 

@@ -314,6 +314,7 @@ public class PlayerStatus : MonoBehaviour
                 Town5.flg_Battle_Fisherman = false;
                 Town5.flg_Battle_Boy = false;
                 Town6.flg_Battle_VillageHeadman6 = false;
+                Town6.flg_Battle_VillageHeadman6_truth = false;
                 Town6.flg_Battle_MachoMan = false;
                 Town6.flg_Battle_MachoWoman = false;
                 Town6.flg_Battle_Witch = false;
@@ -678,7 +679,7 @@ public class PlayerStatus : MonoBehaviour
         yield return new WaitForSeconds(2f);
         Action_Absorption.SetBool("Absorption", false);
         Action_Absorption.GetComponent<SpriteRenderer>().enabled = false;
-        // This skill applies its own crit and skips Swing, so it does not call DmgCalculate.
+        // This skill applies its own crit and swing, so it does not call DmgCalculate.
         Damage = (int)((MagicAttack - EnemyStatus.MagicDefense) * 1.7f);
         if (!(Critical < 9.5f))
         {
@@ -699,7 +700,7 @@ public class PlayerStatus : MonoBehaviour
             HP = MaxHP;
             HP_Text.text = "HP : " + MaxHP + " / " + MaxHP;
         }
-        Damage = Mathf.CeilToInt(Damage);
+        Damage = Mathf.CeilToInt(Damage * Swing);
         if (Damage <= 0)
         {
             Damage = 1;

@@ -253,12 +253,10 @@ public class Town2 : MonoBehaviour
 				{
 					if(count <= Story6.Length)
 					{
-						// Only counts 0 and 1 set the speaker, so every later line keeps Tidus's
-						// name.
-						if(count == 0)
+						if(count % 2 == 0)
 						{
 							NameText.text = "店員さん";
-						}else if(count == 1)
+						}else if(count % 2 == 1)
 						{
 							NameText.text = "ティーダ";
 						}
@@ -464,6 +462,7 @@ public class Town2 : MonoBehaviour
 	/// </summary>
 	public IEnumerator Shop()
 	{
+		TalkWindow.SetActive(true);
 		NameText.text = "店員";
 		TalkText.text = "いらっしゃいませ";
 		

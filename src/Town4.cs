@@ -507,19 +507,18 @@ public class Town4 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This shares WorldMap.flg_Shop_BarbarianArmor with Town3's shop, so owning it from either
-	/// town blocks buying it here. The price here is 1700.
+	/// This button sells the General's Mail for 1700; it keeps the name the scene's button calls.
 	/// </summary>
 	public virtual void OnButtonBarbarianArmor () {
  
 		Common.TalkWindow.SetActive (true);
-		if (WorldMap.flg_Shop_BarbarianArmor == true) {
+		if (WorldMap.flg_Shop_GeneralMail == true) {
 			TalkText.text = "既に持っています" + "\t\t";
 		} else if (PlayerStatus.yen < 1700) {
 			TalkText.text = "お金が足りません" + "\t\t";
 		}
 		else {
-			WorldMap.flg_Shop_BarbarianArmor = true;
+			WorldMap.flg_Shop_GeneralMail = true;
 			TalkText.text = "お買い上げありがとうごさいます！" + "\t\t";
 			PlayerStatus.yen -= 1700;
 		}

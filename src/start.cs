@@ -143,6 +143,8 @@ public class start : MonoBehaviour
 		Town1.flg_Town1_VillageHeadman = ((PlayerPrefs.GetInt ("flg_Town1_VillageHeadman") == 1) ? true : false);
 		WorldMap.flg_Town2_SparrowMan = ((PlayerPrefs.GetInt ("flg_Town2_SparrowMan") == 1) ? true : false);
 		WorldMap.flg_Town2_FrogWoman = ((PlayerPrefs.GetInt ("flg_Town2_FrogWoman") == 1) ? true : false);
+		WorldMap.flg_Town2_Shop = ((PlayerPrefs.GetInt ("flg_Town2_Shop") == 1) ? true : false);
+		WorldMap.flg_Town4_VillageHeadman4_Dead = ((PlayerPrefs.GetInt ("flg_Town4_VillageHeadman4_Dead") == 1) ? true : false);
 		WorldMap.flg_Town5_VillageHeadman5_Dead = ((PlayerPrefs.GetInt ("flg_Town5_VillageHeadman5_Dead") == 1) ? true : false);
 		WorldMap.flg_Town4_Carpenter_Dead = ((PlayerPrefs.GetInt ("flg_Town4_Carpenter_Dead") == 1) ? true : false);
 		WorldMap.flg_Town4_Youth_Dead = ((PlayerPrefs.GetInt ("flg_Town4_Youth_Dead") == 1) ? true : false);
@@ -172,15 +174,15 @@ public class start : MonoBehaviour
 		WorldMap.flg_Shop_MithrilSuit = ((PlayerPrefs.GetInt ("flg_Shop_MithrilSuit") == 1) ? true : false);
 		WorldMap.flg_Shop_Karna = ((PlayerPrefs.GetInt ("flg_Shop_Karna") == 1) ? true : false);
 		WorldMap.flg_Shop_OldCloak = ((PlayerPrefs.GetInt ("flg_Shop_OldCloak") == 1) ? true : false);
-		WorldMap.flg_Shop_CriticalRing = ((PlayerPrefs.GetInt ("flg_Shop_CriticalRin") == 1) ? true : false);
-		WorldMap.flg_Shop_VitalityPierce = ((PlayerPrefs.GetInt ("flg_Shop_VitalityPierc") == 1) ? true : false);
+		WorldMap.flg_Shop_CriticalRing = ((PlayerPrefs.GetInt ("flg_Shop_CriticalRing") == 1) ? true : false);
+		WorldMap.flg_Shop_VitalityPierce = ((PlayerPrefs.GetInt ("flg_Shop_VitalityPierce") == 1) ? true : false);
 		WorldMap.flg_Shop_Talisman = ((PlayerPrefs.GetInt ("flg_Shop_Talisman") == 1) ? true : false);
 		WorldMap.flg_Shop_Brisingamen = ((PlayerPrefs.GetInt ("flg_Shop_Brisingamen") == 1) ? true : false);
 		WorldMap.flg_Shop_Herb = ((PlayerPrefs.GetInt ("flg_Shop_Herb") == 1) ? true : false);
 		WorldMap.flg_Shop_DistilledWater = ((PlayerPrefs.GetInt ("flg_Shop_DistilledWater") == 1) ? true : false);
 		WorldMap.flg_Shop_LifePotion = ((PlayerPrefs.GetInt ("flg_Shop_LifePotion") == 1) ? true : false);
 		WorldMap.flg_Shop_ManaPotion = ((PlayerPrefs.GetInt ("flg_Shop_ManaPotion") == 1) ? true : false);
-		WorldMap.flg_Shop_MaterialSift = ((PlayerPrefs.GetInt ("flg_Shop_MaterialSif") == 1) ? true : false);
+		WorldMap.flg_Shop_MaterialSift = ((PlayerPrefs.GetInt ("flg_Shop_MaterialSift") == 1) ? true : false);
 		WorldMap.flg_Shop_MagicSift = ((PlayerPrefs.GetInt ("flg_Shop_MagicSift") == 1) ? true : false);
 		WorldMap.flg_Shop_Elixir = ((PlayerPrefs.GetInt ("flg_Shop_Elixir") == 1) ? true : false);
 		WorldMap.flg_Shop_Nektar = ((PlayerPrefs.GetInt ("flg_Shop_Nektar") == 1) ? true : false);
