@@ -44,14 +44,14 @@ namespace Player {
 			Type[] scripts;
 			if (!Table.TryGetValue (name, out scripts)) {
 				string[] names = name.Split (' ', StringSplitOptions.RemoveEmptyEntries);
+				if (names.Length == 0)
+					return false;
 				scripts = new Type[names.Length];
 				for (int i = 0; i < names.Length; i++) {
 					scripts [i] = typeof (start).Assembly.GetType (names [i]);
 					if (scripts [i] == null || !scripts [i].IsSubclassOf (typeof (MonoBehaviour)))
 						return false;
 				}
-				if (names.Length == 0)
-					return false;
 			}
 			Engine.Load (name, scripts);
 			foreach (MonoBehaviour script in Engine.Scripts)

@@ -38,6 +38,7 @@ namespace Player {
 			string[] words = line.Trim ().Split (' ', 2);
 			string arg = words.Length > 1 ? words [1].Trim () : "";
 			float seconds = Moment;
+			bool all = false;
 			KeyCode key;
 			switch (words [0]) {
 			case "click":
@@ -64,8 +65,8 @@ namespace Player {
 					return "no scene " + arg + "\n";
 				break;
 			case "look":
-				Engine.Run (Moment);
-				return Changes (true);
+				all = true;
+				break;
 			case "quit":
 				Engine.Ended = true;
 				return "";
@@ -75,7 +76,7 @@ namespace Player {
 				return "unknown command: " + line + "\n";
 			}
 			Engine.Run (seconds);
-			return Changes (false);
+			return Changes (all);
 		}
 
 		// Calls the public method of that name, an instance's or a static one, on the first script
@@ -104,11 +105,11 @@ namespace Player {
 				answer.Append ("== " + Engine.SceneName + " ==\n");
 			scene = Engine.SceneName;
 			List<string> now = Screen ();
-			if (all)
+			if (all) {
 				foreach (string shown in now)
 					answer.Append ("  " + shown + "\n");
-			if (all)
 				screen = now;
+			}
 			List<string> gone = new List<string> (screen);
 			List<string> come = new List<string> ();
 			foreach (string shown in now)

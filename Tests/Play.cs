@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Player;
 using UnityEngine;
@@ -45,10 +46,7 @@ public abstract class Play {
 	}
 
 	protected string Clicks (int count) {
-		string printed = "";
-		for (int i = 0; i < count; i++)
-			printed += game.Run ("click");
-		return printed;
+		return Do (Enumerable.Repeat ("click", count).ToArray ());
 	}
 
 	// Clicks on through a talk until the condition holds.

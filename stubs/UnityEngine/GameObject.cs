@@ -59,10 +59,7 @@ namespace UnityEngine {
 		public static GameObject Find (string name) {
 			string[] path = name.Split ('/');
 			if (path.Length == 1) {
-				List<GameObject> all = new List<GameObject> ();
-				foreach (GameObject root in Engine.Roots)
-					root.Collect (all);
-				List<GameObject> named = all.FindAll (o => o.name == name);
+				List<GameObject> named = All ().FindAll (o => o.name == name);
 				if (named.Count == 0)
 					return new GameObject (name);
 				return named.Find (o => o.activeInHierarchy);
@@ -83,10 +80,15 @@ namespace UnityEngine {
 		}
 
 		public static GameObject[] FindGameObjectsWithTag (string tag) {
+			return All ().FindAll (o => o.tag == tag && o.activeInHierarchy).ToArray ();
+		}
+
+		// Every object of the loaded scene, parents before their children.
+		static List<GameObject> All () {
 			List<GameObject> all = new List<GameObject> ();
 			foreach (GameObject root in Engine.Roots)
 				root.Collect (all);
-			return all.FindAll (o => o.tag == tag && o.activeInHierarchy).ToArray ();
+			return all;
 		}
 
 		void Collect (List<GameObject> all) {
