@@ -38,6 +38,17 @@ public class BattleTests : Play {
 	}
 
 	[Fact]
+	public void AFoeThatHasJustFallenStrikesNoMore () {
+		PlayerStatus.Str = 100;
+		PlayerStatus.Level = 5;
+		PlayerStatus.HP = PlayerStatus.MaxHP = 900;
+		Fight (ref Town4.flg_Battle_Youth);
+		Do ("press OnBattleButton", "press OnNormalAttack", "wait 1.5", "click", "wait 3");
+		Assert.Contains ("TalkText : 青年を倒した10の経験値を得た　80yenのお金を手に入れた　\n", Screen);
+		Assert.Equal (900, PlayerStatus.HP);
+	}
+
+	[Fact]
 	public void SkillsSpendMpAndRefuseWhenItIsShort () {
 		PlayerStatus.Level = 3;
 		Fight (ref Town4.flg_Battle_Youth);

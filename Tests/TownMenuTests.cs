@@ -84,4 +84,11 @@ public class TownMenuTests : Play {
 		Do ("press OnTitleButton", "press OnTileYes");
 		Assert.Equal ("start,g", Scene);
 	}
+
+	[Fact]
+	public void AfterTheTitleTheNextTownStartsWithTheMenuClosed () {
+		Do ("load TownMap1", "rclick", "press OnTitleButton", "press OnTileYes", "press OnstartButton");
+		ClickUntil (() => Scene == "WorldMap");
+		Assert.Contains ("NameImage/Text : 村長", Do ("press OnTown1", "press OnVillageHeadman"));
+	}
 }

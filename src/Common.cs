@@ -103,9 +103,10 @@ public class Common : MonoBehaviour {
 		// GameObject.Find does not return inactive objects, and Find_Set hides them at its end.
 		CardinalCommon.ObjSet();
 
-		// Both flags start cleared so the right click can open the menu on the first frame.
+		// The menu starts closed with both flags cleared so the right click can open it on the first frame.
 		CardinalCommon.flg_1 = false;
 		CardinalCommon.flg_2 = false;
+		CardinalCommon.Menu_flg = false;
 	}
 
 	//オブジェクトを探して登録する

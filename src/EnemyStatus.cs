@@ -570,7 +570,7 @@ public class EnemyStatus : MonoBehaviour
 	/// </summary>
 	public virtual void EnemyTurn1()
 	{
-		int EnemyTurn = default(int);
+		int EnemyTurn = -1;
 		// A turn starts only on a click while it is the enemy's turn and no move is in progress.
 		// flg_3 is set below so later frames do not start a second move before DmgCalculate
 		// finishes.
@@ -662,7 +662,7 @@ public class EnemyStatus : MonoBehaviour
 	/// </summary>
 	public virtual void EnemyTurn2()
 	{
-		int EnemyTurn = default(int);
+		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
 			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
@@ -730,7 +730,7 @@ public class EnemyStatus : MonoBehaviour
 	/// </summary>
 	public virtual void EnemyTurn3()
 	{
-		int EnemyTurn = default(int);
+		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
 			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
@@ -770,7 +770,7 @@ public class EnemyStatus : MonoBehaviour
 	/// </summary>
 	public virtual void EnemyTurn4()
 	{
-		int EnemyTurn = default(int);
+		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
 			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
@@ -830,7 +830,7 @@ public class EnemyStatus : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator EnemyTurn5()
 	{
-		int EnemyTurn = default(int);
+		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
 			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
@@ -920,7 +920,7 @@ public class EnemyStatus : MonoBehaviour
 	/// </summary>
 	public virtual void EnemyTurn6()
 	{
-		int EnemyTurn = default(int);
+		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
 			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
@@ -980,7 +980,7 @@ public class EnemyStatus : MonoBehaviour
 	/// </summary>
 	public virtual void EnemyTurn7()
 	{
-		int EnemyTurn = default(int);
+		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
 			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
@@ -1064,7 +1064,7 @@ public class EnemyStatus : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator EnemyTurn7_2()
 	{
-		int EnemyTurn = default(int);
+		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
 			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
@@ -1190,7 +1190,7 @@ public class EnemyStatus : MonoBehaviour
 	/// </summary>
 	public virtual void EnemyTurn8()
 	{
-		int EnemyTurn = default(int);
+		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
 			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
@@ -1260,7 +1260,7 @@ public class EnemyStatus : MonoBehaviour
 	/// </summary>
 	public virtual void EnemyTurn9()
 	{
-		int EnemyTurn = default(int);
+		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
 			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
@@ -1330,7 +1330,7 @@ public class EnemyStatus : MonoBehaviour
 	/// </summary>
 	public virtual void EnemyTurn10()
 	{
-		int EnemyTurn = default(int);
+		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
 			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))

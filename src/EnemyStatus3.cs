@@ -144,7 +144,7 @@ public class EnemyStatus3 : MonoBehaviour {
 
     public IEnumerator EnemyTurn()
     {
-        int EnemyTurn = 0;
+        int EnemyTurn = -1;
 
         // flg_3 blocks a second click from starting another attack while the one-second wait below
         // is still running.

@@ -145,7 +145,7 @@ public class EnemyStatus4 : MonoBehaviour {
 
     public IEnumerator EnemyTurn()
     {
-        int EnemyTurn = 0;
+        int EnemyTurn = -1;
 
         // flg_3 blocks a second click from starting another attack while the one-second wait below
         // is still running.
