@@ -82,7 +82,8 @@ public class BattleTests : Play {
 	public void EscapeLeavesForTheWorldMapOrFailsAndTheFoeStrikes () {
 		UnityEngine.Random.Source = new Rolls (0);
 		Fight (ref Town4.flg_Battle_Youth);
-		Do ("press OnEscapeButton", "wait 1");
+		Do ("press OnEscapeButton");
+		Assert.DoesNotContain ("+ ControlButtons", Do ("click", "wait 1"));
 		Assert.Contains ("TalkText : 主人公は逃げ出した\t\tしかし敵に回り込まれてしまった", Screen);
 		Do ("click", "wait 1.5");
 		Assert.Equal (17, PlayerStatus.HP);

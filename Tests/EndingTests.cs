@@ -42,6 +42,7 @@ public class EndingTests : Play {
 	public void LastSaveSavesShowsTheSummaryAndAClickGoesToTheTitle () {
 		PlayerStatus.yen = 321;
 		WorldMap.flg_Town6 = WorldMap.flg_Town6_VillageHeadman6_Dead = true;
+		PlayerPrefs.SetInt ("flg_Town6_VillageHeadman6_Dead", 1);
 		Do ("load LastSave");
 		string printed = Do ("press OnSaveYes");
 		Assert.Contains ("SaveImage/Text :  所持金 : 321\\n Level　: 1\\n EXP　 : 0", printed);
@@ -50,6 +51,7 @@ public class EndingTests : Play {
 		Assert.Equal (321, PlayerPrefs.GetInt ("yen"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("flg_Town6"));
 		Assert.False (WorldMap.flg_Town6_VillageHeadman6_Dead);
+		Assert.Equal (0, PlayerPrefs.GetInt ("flg_Town6_VillageHeadman6_Dead"));
 		Do ("click");
 		Assert.Equal ("start,g", Scene);
 	}

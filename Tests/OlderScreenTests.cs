@@ -82,7 +82,8 @@ public class OlderScreenTests : Play {
 		Assert.Contains ("+ Canvas", Do ("click"));
 		Assert.Contains ("- Canvas", Do ("press OnBattleButton"));
 		Assert.Contains ("+ Canvas", Do ("click"));
-		Do ("rclick");
+		Assert.Contains ("- Canvas", Do ("press OnToolButton"));
+		Assert.Contains ("+ Canvas", Do ("rclick"));
 		Assert.Contains ("- Canvas", Do ("press OnEscapeButton"));
 	}
 

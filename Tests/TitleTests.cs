@@ -47,10 +47,10 @@ public class ContinueTests : Play {
 	public void ContinueBringsBackWhatTheWorldMapSaved () {
 		Do ("press OnstartButton", "load WorldMap");
 		WorldMap.flg_Shop_CriticalRing = WorldMap.flg_Shop_VitalityPierce = WorldMap.flg_Shop_MaterialSift = true;
-		WorldMap.flg_Town2_Shop = WorldMap.flg_Town4_VillageHeadman4_Dead = true;
+		WorldMap.flg_Town2_Shop = WorldMap.flg_Town4_VillageHeadman4_Dead = WorldMap.flg_Town6_VillageHeadman6_Dead = true;
 		Do ("rclick", "press OnSaveButton", "press OnSave", "press OnSaveYes", "rclick", "press OnTitleButton", "press OnTitleYes");
 		WorldMap.flg_Shop_CriticalRing = WorldMap.flg_Shop_VitalityPierce = WorldMap.flg_Shop_MaterialSift = false;
-		WorldMap.flg_Town2_Shop = WorldMap.flg_Town4_VillageHeadman4_Dead = false;
+		WorldMap.flg_Town2_Shop = WorldMap.flg_Town4_VillageHeadman4_Dead = WorldMap.flg_Town6_VillageHeadman6_Dead = false;
 		Do ("press OncontinueButton");
 		Assert.Equal ("WorldMap", Scene);
 		Assert.True (WorldMap.flg_Shop_CriticalRing);
@@ -58,6 +58,7 @@ public class ContinueTests : Play {
 		Assert.True (WorldMap.flg_Shop_MaterialSift);
 		Assert.True (WorldMap.flg_Town2_Shop);
 		Assert.True (WorldMap.flg_Town4_VillageHeadman4_Dead);
+		Assert.True (WorldMap.flg_Town6_VillageHeadman6_Dead);
 	}
 }
 

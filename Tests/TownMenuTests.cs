@@ -40,22 +40,25 @@ public class TownMenuTests : Play {
 
 	[Fact]
 	public void ItemsRefuseWhenNoneAreLeftOrTheBarIsFull_SiftsCannotBeUsedHere () {
-		CardinalCommon.CountHerb = CardinalCommon.CountElixir = CardinalCommon.CountMaterialSift = 1;
+		CardinalCommon.CountHerb = CardinalCommon.CountElixir = CardinalCommon.CountMaterialSift = CardinalCommon.CountNektar = 1;
 		Do ("load TownMap1", "rclick", "press OnItemButton");
 		Assert.Contains ("TalkText : 既にHPが満タンです", Do ("press OnHerb"));
 		Assert.Contains ("TalkText : 既にHPが満タンです", Do ("wait 1", "press OnElixir"));
 		Assert.Contains ("TalkText : ここでは使えません", Do ("wait 1", "press OnMaterialSift"));
 		Assert.Equal (3, CardinalCommon.CountHerb + CardinalCommon.CountElixir + CardinalCommon.CountMaterialSift);
 		PlayerStatus.MP = 0;
-		Do ("wait 1", "press OnElixir", "wait 1");
+		Do ("wait 1", "press OnElixir", "press OnElixir", "wait 1");
 		Assert.Equal (0, CardinalCommon.CountElixir);
 		Assert.Equal (5, PlayerStatus.MP);
+		Do ("press OnNektar", "press OnNektar", "wait 1");
+		Assert.Equal (0, CardinalCommon.CountNektar);
 		Assert.Contains ("TalkText : もう持っていません", Do ("press OnDistilledWater"));
 	}
 
 	[Fact]
-	public void EquipmentShowsBoughtGearAndEquipsIt_ThePierceBonusGoesWithIt () {
+	public void EquipmentShowsBoughtGearAndEquipsIt_EachAccessoryTakesTheLastOnesBonusOff () {
 		WorldMap.flg_Shop_ShortSword = WorldMap.flg_Shop_OldCloak = WorldMap.flg_Shop_VitalityPierce = WorldMap.flg_Shop_Brisingamen = true;
+		WorldMap.flg_Shop_CriticalRing = true;
 		Do ("load TownMap1", "rclick", "press OnEquipmentButton");
 		string printed = Do ("press OnWeaponButton");
 		Assert.Contains ("WeaponWindow/ShortSword\n", printed);
@@ -68,7 +71,11 @@ public class TownMenuTests : Play {
 		Assert.Equal (20, PlayerStatus.MaxHP);
 		Assert.Equal (2, PlayerStatus.MaterialArmor3);
 		Assert.Contains ("OldCloak/Text : E.古びたマント", Screen);
+		Do ("press OnCriticalRing");
+		Assert.Equal (0, PlayerStatus.MaterialArmor3);
+		Assert.Equal (50, PlayerStatus.RingEffect);
 		Do ("press OnBrisingamen");
+		Assert.Equal (0, PlayerStatus.RingEffect);
 		Assert.True (Common.flg_NewEvent);
 	}
 

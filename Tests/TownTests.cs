@@ -174,8 +174,8 @@ public class Town6Tests : Play {
 		Assert.True (Town6.flg_Battle_MachoMan && Town6.flg_Battle_MachoWoman && Town6.flg_Battle_Witch);
 		WorldMap.flg_Town6_MachoMan_Dead = WorldMap.flg_Town6_MachoWoman_Dead = WorldMap.flg_Town6_Witch_Dead = true;
 		CardinalCommon.flg_Accessory_Brisingamen = true;
-		Do ("load TownMap6", "press OnVillageHeadman6", "click");
-		Assert.Contains ("TalkText : な、なんだ！？", Screen);
+		Assert.Contains ("TalkText : うわー！ こ、この光は！？", Do ("load TownMap6", "press OnVillageHeadman6"));
+		Assert.Contains ("TalkText : な、なんだ！？", Do ("click"));
 		ClickUntil (() => Scene == "BattleScene");
 		Assert.True (Town6.flg_Battle_VillageHeadman6_truth);
 		WorldMap.flg_Town6_VillageHeadman6_Dead = true;

@@ -30,6 +30,7 @@ public class WorldMapTests : Play {
 	public void MenuSavesTheSlotAndLoadsItBack () {
 		Do ("press OnstartButton", "load WorldMap");
 		PlayerStatus.yen = 250;
+		WorldMap.flg_Town6_VillageHeadman6_Dead = true;
 		Assert.Contains ("+ MenuWindow/MenuImage", Do ("rclick"));
 		Do ("press OnSaveButton", "press OnSave");
 		string printed = Do ("press OnSaveYes");
@@ -37,8 +38,10 @@ public class WorldMapTests : Play {
 		Assert.Contains ("+ MenuWindow/Finish/Text : セーブしました。", printed);
 		Assert.Contains ("- MenuWindow/Finish", Do ("wait 2"));
 		PlayerStatus.yen = 0;
+		WorldMap.flg_Town6_VillageHeadman6_Dead = false;
 		Do ("rclick", "press OnLoadButton", "press OnLoad", "press OnLoadYes");
 		Assert.Equal (250, PlayerStatus.yen);
+		Assert.True (WorldMap.flg_Town6_VillageHeadman6_Dead);
 		Assert.Contains ("Finish/Text : ロードしました。", Screen);
 	}
 

@@ -233,6 +233,10 @@ public class Battle : MonoBehaviour {
 			ControlButtons.gameObject.SetActive( false );
 			TalkWindow.gameObject.SetActive( true );
 			TalkText.text = "主人公は逃げ出した\t\t";
+			// flg_1 and flg_2 keep Update from reopening the commands while the flee plays out;
+			// flg_4 is set with the outcome, as after an attack.
+			flg_1 = true;
+			flg_2 = true;
 			
 			Sound_Escape.Play();
 
@@ -246,6 +250,7 @@ public class Battle : MonoBehaviour {
 				// Failure hands the turn to the enemy; flg_turn blocks the click-to-reopen checks
 				// in Update until it is cleared.
 				flg_turn = true;
+				flg_4 = true;
 			}
 		}
 
@@ -257,6 +262,7 @@ public class Battle : MonoBehaviour {
 			// flg_Escape is set before the scene loads, letting the next scene tell a successful
 			// flee apart from a battle result.
 			flg_Escape = true;
+			flg_4 = true;
 
 			Town4.flg_Battle_VillageHeadman4 = false;
 			Town4.flg_Battle_Carpenter = false;

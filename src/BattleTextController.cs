@@ -17,9 +17,13 @@ public class BattleTextController : MonoBehaviour {
 	{
 		bool flg = true;
 		
-		// Holding the left button reopens the panel at any time, whatever text_flg is.
+		// Holding the left button reopens the panel at any time, and clears text_flg so the next
+		// command hides it again.
 		if(Input.GetMouseButton(0))
+		{
 			Canvas.gameObject.SetActive(true);
+			text_flg = false;
+		}
 		
 		if(text_flg == flg)
 		{

@@ -729,11 +729,11 @@ public class Common : MonoBehaviour {
 				//SE再生
 				Sound_Drink.Play ();
 				TalkText.text = "HPがとMPが半分回復  ";
-				// The count and stats change only after the one second message. Using the item
-				// again within that second still sees the old count.
-				yield return new WaitForSeconds (1);
+				// The count drops at once, so using the item again within the one second message
+				// sees the new count. The stats change after the message.
 				CardinalCommon.CountElixir--;
 				ElixirText.text = CardinalCommon.CountElixir + "個  \tHPとMPを半分回復する";
+				yield return new WaitForSeconds (1);
 				// Half of the maximum is added, with integer division if these are ints, then
 				// capped. For example, MaxHP 201 adds 100. On the capped path the bar text is left
 				// for StatusUpdate to refresh on the next frame.
@@ -780,9 +780,9 @@ public class Common : MonoBehaviour {
 				//SE再生
 				Sound_Drink.Play ();
 				TalkText.text = "HPがとMPが完全回復  ";
-				yield return new WaitForSeconds (1);
 				CardinalCommon.CountNektar--;
 				NektarText.text = CardinalCommon.CountNektar + "個  \tHPとMPを完全回復する";
+				yield return new WaitForSeconds (1);
 				// Both bars are set straight to the maximum, so no cap check is needed.
 				HP_Text.text = "HP : " + PlayerStatus.MaxHP + " / " + PlayerStatus.MaxHP;
 				MP_Text.text = "MP : " + PlayerStatus.MaxMP + " / " + PlayerStatus.MaxMP;
@@ -1129,10 +1129,11 @@ public class Common : MonoBehaviour {
 	//古びたマント
 	public void OnOldCloak(){
 		// Accessories write the slot 3 values. The old cloak gives 2 and 2, and the talisman gives
-		// 0 and 10.
+		// 0 and 10. Each accessory but the ring clears the ring's critical bonus.
 		if (CardinalCommon.flg_Accessory_OldCloak == false) {
 			PlayerStatus.MaterialArmor3 = 2;
 			PlayerStatus.MagicArmor3 = 2;
+			PlayerStatus.RingEffect = 0;
 			
 			CardinalCommon.OldCloakText.text = "E.古びたマント";
 			CardinalCommon.CriticalRingText.text = "◇会心の指輪";
@@ -1150,9 +1151,10 @@ public class Common : MonoBehaviour {
 	//会心の指輪
 	public void OnCriticalRing(){
 		if (CardinalCommon.flg_Accessory_CriticalRing == false) {
-			// Only RingEffect is set here. MaterialArmor3 and MagicArmor3 keep the previous
-			// accessory's values, and RingEffect is not reset by the other accessories shown here.
+			// The ring gives only RingEffect, so the slot 3 values are cleared.
 			PlayerStatus.RingEffect = 50;
+			PlayerStatus.MaterialArmor3 = 0;
+			PlayerStatus.MagicArmor3 = 0;
 			
 			CardinalCommon.OldCloakText.text = "◇古びたマント";
 			CardinalCommon.CriticalRingText.text = "E.会心の指輪";
@@ -1169,9 +1171,12 @@ public class Common : MonoBehaviour {
 	}
 	//活人のピアス
 	public void OnVitalityPierce(){
-		// This accessory changes MaxHP and MaxMP directly instead of the armor slot values.
-		// MaterialArmor3 and MagicArmor3 keep whatever the previous accessory set.
+		// This accessory changes MaxHP and MaxMP directly instead of the armor slot values, which
+		// are cleared.
 		if (CardinalCommon.flg_Accessory_VitalityPierce == false) {
+			PlayerStatus.MaterialArmor3 = 0;
+			PlayerStatus.MagicArmor3 = 0;
+			PlayerStatus.RingEffect = 0;
 			
 			CardinalCommon.OldCloakText.text = "◇古びたマント";
 			CardinalCommon.CriticalRingText.text = "◇会心の指輪";
@@ -1201,6 +1206,7 @@ public class Common : MonoBehaviour {
 			// the talisman.
 			PlayerStatus.MaterialArmor3 = 0;
 			PlayerStatus.MagicArmor3 = 10;
+			PlayerStatus.RingEffect = 0;
 			
 			CardinalCommon.OldCloakText.text = "◇古びたマント";
 			CardinalCommon.CriticalRingText.text = "◇会心の指輪";
@@ -1217,9 +1223,12 @@ public class Common : MonoBehaviour {
 	}
 	//ブリ―シンガメン
 	public void OnBrisingamen(){
-		// Only the flags and labels change here. The effect comes through flg_NewEvent, which
-		// Update copies from this flag every frame.
+		// Only the flags, labels and cleared bonuses change here. The effect comes through
+		// flg_NewEvent, which Update copies from this flag every frame.
 		if (CardinalCommon.flg_Accessory_Brisingamen == false) {
+			PlayerStatus.MaterialArmor3 = 0;
+			PlayerStatus.MagicArmor3 = 0;
+			PlayerStatus.RingEffect = 0;
 			
 			CardinalCommon.OldCloakText.text = "◇古びたマント";
 			CardinalCommon.CriticalRingText.text = "◇会心の指輪";
@@ -1257,10 +1266,10 @@ public class Common : MonoBehaviour {
 	}
 	//いいえ
 	public void OnTitleNo(){
-		// This returns to the main menu. flg_1 stays true, so the next right click goes through
-		// the cancel branch and reshows the menu.
+		// This returns to the main menu and clears flg_1, so the next right click closes it.
 		MenuImage.SetActive (true);
 		TitleImage.SetActive (false);
+		CardinalCommon.flg_1 = false;
 	}
 
 

@@ -126,6 +126,9 @@ public class LastSave : MonoBehaviour {
 		// Witch・Dead
 		PlayerPrefs.SetInt("flg_Town6_Witch_Dead", WorldMap.flg_Town6_Witch_Dead ? 1 : 0);
 
+		// VillageHeadman・Dead
+		PlayerPrefs.SetInt("flg_Town6_VillageHeadman6_Dead", WorldMap.flg_Town6_VillageHeadman6_Dead ? 1 : 0);
+
 		// MAP解禁
 		PlayerPrefs.SetInt("flg_Town2", WorldMap.flg_Town2 ? 1 : 0);
 		PlayerPrefs.SetInt("flg_Town3", WorldMap.flg_Town3 ? 1 : 0);

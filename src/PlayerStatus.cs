@@ -364,6 +364,8 @@ public class PlayerStatus : MonoBehaviour
             Sound_LevelUp.Play();
             HP = MaxHP;
             MP = MaxMP;
+            HP_Text.text = "HP : " + HP + " / " + MaxHP;
+            MP_Text.text = "MP : " + MP + " / " + MaxMP;
         }
     }
 
@@ -694,12 +696,13 @@ public class PlayerStatus : MonoBehaviour
             tmp = 1;
         }
         HP += tmp;
-        // The HP label is updated only when the heal reaches the cap.
+        // The heal is capped at MaxHP, then the HP label is updated.
         if (HP >= MaxHP)
         {
             HP = MaxHP;
             HP_Text.text = "HP : " + MaxHP + " / " + MaxHP;
         }
+        HP_Text.text = "HP : " + HP + " / " + MaxHP;
         Damage = Mathf.CeilToInt(Damage * Swing);
         if (Damage <= 0)
         {
@@ -1062,8 +1065,8 @@ public class PlayerStatus : MonoBehaviour
             Battle.TalkText.text += "HPがとMPが半分回復  ";
             CardinalCommon.CountElixir--;
             ElixirText.text = RuntimeServices.op_Addition(CardinalCommon.CountElixir + "個  ", "\tHPとMPを半分回復する");
-            // Heals half of the maximum using integer division. MaxHP 45 restores 22. The labels
-            // are updated only when a value hits its cap.
+            // Heals half of the maximum using integer division. MaxHP 45 restores 22. The values
+            // are capped, then both labels are updated.
             HP += MaxHP / 2;
             MP += MaxMP / 2;
             if (HP >= MaxHP)
@@ -1076,6 +1079,8 @@ public class PlayerStatus : MonoBehaviour
                 MP = MaxMP;
                 MP_Text.text = "MP : " + MaxMP + " / " + MaxMP;
             }
+            HP_Text.text = "HP : " + HP + " / " + MaxHP;
+            MP_Text.text = "MP : " + MP + " / " + MaxMP;
             // Unlike the other items, this sets the turn flags before the final wait and then
             // closes the talk window itself.
             Battle.flg_4 = true;

@@ -976,7 +976,7 @@ public class Town6 : MonoBehaviour
 			}
 			else if (WorldMap.flg_Town6_MachoMan_Dead && WorldMap.flg_Town6_MachoWoman_Dead && WorldMap.flg_Town6_Witch_Dead)
 			{
-				this.TalkText.text = this.Story1[this.count];
+				this.TalkText.text = (Common.flg_NewEvent ? this.Story1_3 : this.Story1)[this.count];
 				this.i = 1;
 			}
 			else

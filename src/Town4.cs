@@ -283,9 +283,10 @@ public class Town4 : MonoBehaviour {
 
 							
 							//話す人の名前を変える
-							if (count % 2 == 0) {
+							// Lines 5 and 6 are both the hero's, so from line 6 on the speakers swap.
+							if (count % 2 == 0 && count != 6 || count == 7) {
 								NameText.text = "青年";
-							} else if (count % 2 == 1) {
+							} else if (count % 2 == 1 || count == 6) {
 								NameText.text = "ティーダ";
 							}
 

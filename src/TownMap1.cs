@@ -443,9 +443,9 @@ public class TownMap1 : MonoBehaviour {
 
 	//NOボタンを押すと
 	public virtual void OnNo(){
-		// flg_1 stays true, so a later right-click still takes the sub-panel branch in MenuScreen
-		// and re-shows the menu instead of closing it.
+		// flg_1 is cleared as the menu is shown again, so the next right-click closes it.
 		MenuImage.SetActive (true);
 		TitleImage.SetActive(false);
+		flg_1 = false;
 	}
 }

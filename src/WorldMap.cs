@@ -260,25 +260,20 @@ public  class WorldMap : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Only ever enables images, never disables them. A load that clears a town flag leaves that
-	/// town visible until the scene reloads.
+	/// Shows each town's image while its flag is set and hides it otherwise, so a load that
+	/// clears a town flag hides that town at once.
 	/// </summary>
 	public virtual void TownActive()
 	{
-		if (flg_Town2 == true)
-			Town2.enabled = true;
+		Town2.enabled = flg_Town2;
 
-		if (flg_Town3 == true)
-			Town3.enabled = true;
+		Town3.enabled = flg_Town3;
 
-		if (flg_Town4 == true)
-			Town4.enabled = true;
+		Town4.enabled = flg_Town4;
 
-		if (flg_Town5 == true)
-			Town5.enabled = true;
+		Town5.enabled = flg_Town5;
 
-		if (flg_Town6 == true)
-			Town6.enabled = true;
+		Town6.enabled = flg_Town6;
 
 	}
 
@@ -341,6 +336,7 @@ public  class WorldMap : MonoBehaviour {
 		PlayerPrefs.SetInt ("flg_Town6_MachoMan_Dead", flg_Town6_MachoMan_Dead==true? 1 : 0);
 		PlayerPrefs.SetInt ("flg_Town6_MachoWoman_Dead", flg_Town6_MachoWoman_Dead==true? 1 : 0);
 		PlayerPrefs.SetInt ("flg_Town6_Witch_Dead", flg_Town6_Witch_Dead==true? 1 : 0);
+		PlayerPrefs.SetInt ("flg_Town6_VillageHeadman6_Dead", flg_Town6_VillageHeadman6_Dead==true? 1 : 0);
 
 
 		PlayerPrefs.SetInt ("flg_Town2", flg_Town2==true? 1 : 0);
@@ -470,6 +466,7 @@ public  class WorldMap : MonoBehaviour {
 			flg_Town6_MachoMan_Dead = (PlayerPrefs.GetInt ("flg_Town6_MachoMan_Dead") == 1 ? true : false);
 			flg_Town6_MachoWoman_Dead = (PlayerPrefs.GetInt ("flg_Town6_MachoWoman_Dead") == 1 ? true : false);
 			flg_Town6_Witch_Dead = (PlayerPrefs.GetInt ("flg_Town6_Witch_Dead") == 1 ? true : false);
+			flg_Town6_VillageHeadman6_Dead = (PlayerPrefs.GetInt ("flg_Town6_VillageHeadman6_Dead") == 1 ? true : false);
 
 
 			flg_Town2 = (PlayerPrefs.GetInt ("flg_Town2") == 1 ? true : false);
@@ -539,12 +536,13 @@ public  class WorldMap : MonoBehaviour {
 		Application.LoadLevel ("start,g");
 	}
 	/// <summary>
-	/// Leaves flg_1 set, so a later right-click still goes through the sub-panel reset path.
+	/// Clears flg_1 with the main menu shown again, so a later right-click closes it.
 	/// </summary>
 	public virtual void OnTitleNo()
 	{
 		MenuImage.SetActive (true);
 		TitleImage.SetActive (false);
+		flg_1 = false;
 	}
 	public virtual void FinishEnd()
 	{

@@ -153,6 +153,7 @@ public class start : MonoBehaviour
 		WorldMap.flg_Town6_MachoMan_Dead = ((PlayerPrefs.GetInt ("flg_Town6_MachoMan_Dead") == 1) ? true : false);
 		WorldMap.flg_Town6_MachoWoman_Dead = ((PlayerPrefs.GetInt ("flg_Town6_MachoWoman_Dead") == 1) ? true : false);
 		WorldMap.flg_Town6_Witch_Dead = ((PlayerPrefs.GetInt ("flg_Town6_Witch_Dead") == 1) ? true : false);
+		WorldMap.flg_Town6_VillageHeadman6_Dead = ((PlayerPrefs.GetInt ("flg_Town6_VillageHeadman6_Dead") == 1) ? true : false);
 		WorldMap.flg_Town2 = ((PlayerPrefs.GetInt ("flg_Town2") == 1) ? true : false);
 		WorldMap.flg_Town3 = ((PlayerPrefs.GetInt ("flg_Town3") == 1) ? true : false);
 		WorldMap.flg_Town4 = ((PlayerPrefs.GetInt ("flg_Town4") == 1) ? true : false);
