@@ -700,7 +700,6 @@ public class PlayerStatus : MonoBehaviour
         if (HP >= MaxHP)
         {
             HP = MaxHP;
-            HP_Text.text = "HP : " + MaxHP + " / " + MaxHP;
         }
         HP_Text.text = "HP : " + HP + " / " + MaxHP;
         Damage = Mathf.CeilToInt(Damage * Swing);
@@ -1072,12 +1071,10 @@ public class PlayerStatus : MonoBehaviour
             if (HP >= MaxHP)
             {
                 HP = MaxHP;
-                HP_Text.text = "HP : " + MaxHP + " / " + MaxHP;
             }
             if (MP >= MaxMP)
             {
                 MP = MaxMP;
-                MP_Text.text = "MP : " + MaxMP + " / " + MaxMP;
             }
             HP_Text.text = "HP : " + HP + " / " + MaxHP;
             MP_Text.text = "MP : " + MP + " / " + MaxMP;
