@@ -1,8 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -478,7 +475,7 @@ public class EnemyStatus : MonoBehaviour
 			PlayerStatus.yen += GetMoney;
 			yield return (object)new WaitForSeconds(1f);
 			Sound_EnemyDead.Play();
-			Battle.TalkText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(EnemyStatus.Name, "を倒した"), getEXP), "の経験値を得た　"), GetMoney), "yenのお金を手に入れた　");
+			Battle.TalkText.text = EnemyStatus.Name + "を倒した" + getEXP + "の経験値を得た　" + GetMoney + "yenのお金を手に入れた　";
 			yield return (object)new WaitForSeconds(0.5f);
 			// The turn flags are cleared so no enemy turn can start after the foe is dead.
 			Battle.flg_turn = false;
@@ -531,8 +528,8 @@ public class EnemyStatus : MonoBehaviour
 		// lags behind the real value.
 		PlayerStatus.HP -= EnemyStatus.Damage;
 		yield return (object)new WaitForSeconds(1f);
-		PlayerStatus.HP_Text.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("HP : ", PlayerStatus.HP), " / "), PlayerStatus.MaxHP);
-		Battle.TalkText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(Battle.TalkText.text, EnemyStatus.Damage), "のダメージ　");
+		PlayerStatus.HP_Text.text = "HP : " + PlayerStatus.HP + " / " + PlayerStatus.MaxHP;
+		Battle.TalkText.text += EnemyStatus.Damage + "のダメージ　";
 		yield return (object)new WaitForSeconds(0.5f);
 		// Clearing flg_3 and flg_turn together lets the player act again and keeps a new enemy
 		// turn from starting until Battle sets flg_turn again.
@@ -586,7 +583,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (0 <= EnemyTurn && EnemyTurn <= 3)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "通常攻撃!!　");
+				Battle.TalkText.text += "通常攻撃!!　";
 				// Every damage formula is clamped to at least 1, so a well-armored player still
 				// takes a point per hit.
 				EnemyStatus.Damage = EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense;
@@ -598,7 +595,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (4 <= EnemyTurn && EnemyTurn <= 6)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "杖を振った!!　");
+				Battle.TalkText.text += "杖を振った!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.2f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -612,7 +609,7 @@ public class EnemyStatus : MonoBehaviour
 				// deals no damage.
 				if (HP.value <= HP.maxValue / 2f)
 				{
-					Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "ウィンドボム!!　");
+					Battle.TalkText.text += "ウィンドボム!!　";
 					EnemyStatus.Damage = (EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 2;
 					if (EnemyStatus.Damage <= 0)
 					{
@@ -622,7 +619,7 @@ public class EnemyStatus : MonoBehaviour
 				}
 				else
 				{
-					Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "箒で空を飛んだ!!　");
+					Battle.TalkText.text += "箒で空を飛んだ!!　";
 					int num = 0;
 					GameObject[] allEnemy = EnemyStatus.AllEnemy;
 					unchecked
@@ -645,7 +642,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 9)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "魔術を唱えた!!　");
+				Battle.TalkText.text += "魔術を唱えた!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -675,7 +672,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (0 <= EnemyTurn && EnemyTurn <= 4)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "通常攻撃!!　");
+				Battle.TalkText.text += "通常攻撃!!　";
 				EnemyStatus.Damage = EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -685,7 +682,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (5 <= EnemyTurn && EnemyTurn <= 6)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "切りつけ!!　");
+				Battle.TalkText.text += "切りつけ!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.2f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -695,7 +692,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (7 <= EnemyTurn && EnemyTurn <= 8)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "双剣をなでた!!　");
+				Battle.TalkText.text += "双剣をなでた!!　";
 				int num = 0;
 				GameObject[] allEnemy = EnemyStatus.AllEnemy;
 				unchecked
@@ -714,7 +711,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 9)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "双剣を投げた!!　");
+				Battle.TalkText.text += "双剣を投げた!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -743,7 +740,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (0 <= EnemyTurn && EnemyTurn <= 6)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "通常攻撃!!　");
+				Battle.TalkText.text += "通常攻撃!!　";
 				EnemyStatus.Damage = EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -753,7 +750,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (7 <= EnemyTurn && EnemyTurn <= 9)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "体当たり!!　");
+				Battle.TalkText.text += "体当たり!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.2f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -783,7 +780,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (0 <= EnemyTurn && EnemyTurn <= 3)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "通常攻撃!!　");
+				Battle.TalkText.text += "通常攻撃!!　";
 				EnemyStatus.Damage = EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -793,7 +790,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (4 <= EnemyTurn && EnemyTurn <= 6)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "ド突き!!　");
+				Battle.TalkText.text += "ド突き!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.2f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -803,7 +800,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (7 <= EnemyTurn && EnemyTurn <= 8)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "あろーアロー!!　");
+				Battle.TalkText.text += "あろーアロー!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -813,7 +810,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 9)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "我が名は村長!!　");
+				Battle.TalkText.text += "我が名は村長!!　";
 				EnemyStatus.Damage = (EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 2;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -843,7 +840,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (0 <= EnemyTurn && EnemyTurn <= 2)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "通常攻撃!!　");
+				Battle.TalkText.text += "通常攻撃!!　";
 				EnemyStatus.Damage = EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -853,7 +850,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (3 <= EnemyTurn && EnemyTurn <= 5)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "銛で突く!!　");
+				Battle.TalkText.text += "銛で突く!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.2f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -863,7 +860,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (6 <= EnemyTurn && EnemyTurn <= 7)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "生臭い魚の内蔵を投げてきた!!\t　");
+				Battle.TalkText.text += "生臭い魚の内蔵を投げてきた!!\t　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -873,7 +870,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 8)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "魚を食べ始めた!!　");
+				Battle.TalkText.text += "魚を食べ始めた!!　";
 				int num = 0;
 				GameObject[] allEnemy = EnemyStatus.AllEnemy;
 				int length = allEnemy.Length;
@@ -895,7 +892,7 @@ public class EnemyStatus : MonoBehaviour
 				{
 					HP.value = HP.maxValue;
 				}
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "釣り人のHPが半分回復した!!　");
+				Battle.TalkText.text += "釣り人のHPが半分回復した!!　";
 				yield return (object)new WaitForSeconds(0.5f);
 				// The heal does not go through DmgCalculate, so it has to hand the turn back
 				// itself.
@@ -904,7 +901,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 9)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "銛を投げた!!　");
+				Battle.TalkText.text += "銛を投げた!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -933,7 +930,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (0 <= EnemyTurn && EnemyTurn <= 3)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "通常攻撃!!　");
+				Battle.TalkText.text += "通常攻撃!!　";
 				EnemyStatus.Damage = EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -943,7 +940,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (4 <= EnemyTurn && EnemyTurn <= 6)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "月輪!!　");
+				Battle.TalkText.text += "月輪!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -953,7 +950,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (7 <= EnemyTurn && EnemyTurn <= 8)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "神速の貫き手!!　");
+				Battle.TalkText.text += "神速の貫き手!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -963,7 +960,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 9)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "ライトニング!!　");
+				Battle.TalkText.text += "ライトニング!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -993,7 +990,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (0 <= EnemyTurn && EnemyTurn <= 2)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "通常攻撃!!　");
+				Battle.TalkText.text += "通常攻撃!!　";
 				EnemyStatus.Damage = EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1003,7 +1000,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (3 <= EnemyTurn && EnemyTurn <= 4)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "泥を投げてきた!!　");
+				Battle.TalkText.text += "泥を投げてきた!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1013,7 +1010,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (5 <= EnemyTurn && EnemyTurn <= 6)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "米粒を投げてきた!!　");
+				Battle.TalkText.text += "米粒を投げてきた!!　";
 				// Integer division averages the two defenses. Example: defenses 20 and 15 give 17.
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - (PlayerStatus.MaterialDefense + PlayerStatus.MagicDefense) / 2) * 1.3f);
 				if (EnemyStatus.Damage <= 0)
@@ -1024,7 +1021,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 7)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "お米をを育てろ!!　");
+				Battle.TalkText.text += "お米をを育てろ!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1034,7 +1031,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 8)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "お米を食べろ!!　");
+				Battle.TalkText.text += "お米を食べろ!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1044,7 +1041,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 9)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "お米を返せ!!　");
+				Battle.TalkText.text += "お米を返せ!!　";
 				// The hit is set to 90% of the player's current HP, taken in integer steps.
 				// Example: HP 95 gives 95 / 10 × 9 = 81. HP under 10 gives 0, which becomes 1
 				// below. The swing in DmgCalculate can push it past 90%.
@@ -1077,7 +1074,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (0 <= EnemyTurn && EnemyTurn <= 2)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "ぷりぷり攻撃!!　");
+				Battle.TalkText.text += "ぷりぷり攻撃!!　";
 				EnemyStatus.Damage = EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1087,7 +1084,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (3 <= EnemyTurn && EnemyTurn <= 4)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "キッスを投げてきた!!　");
+				Battle.TalkText.text += "キッスを投げてきた!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1097,7 +1094,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (5 <= EnemyTurn && EnemyTurn <= 6)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "抱きつきラリアット!!　");
+				Battle.TalkText.text += "抱きつきラリアット!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - (PlayerStatus.MaterialDefense + PlayerStatus.MagicDefense) / 2) * 1.3f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1107,7 +1104,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 7)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "愛の抱擁(首絞め)!!　");
+				Battle.TalkText.text += "愛の抱擁(首絞め)!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1117,7 +1114,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 8)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "胸毛ファイア!!　");
+				Battle.TalkText.text += "胸毛ファイア!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1129,7 +1126,7 @@ public class EnemyStatus : MonoBehaviour
 			{
 				if (HP.value >= HP.maxValue / 2f || flg_once)
 				{
-					Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "必殺ミートボール!!　");
+					Battle.TalkText.text += "必殺ミートボール!!　";
 					EnemyStatus.Damage = PlayerStatus.HP / 10 * 9;
 					if (EnemyStatus.Damage <= 0)
 					{
@@ -1140,7 +1137,7 @@ public class EnemyStatus : MonoBehaviour
 				else
 				{
 					flg_once = true;
-					Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "うおぉぉぉぉ変身!!変態化!!　");
+					Battle.TalkText.text += "うおぉぉぉぉ変身!!変態化!!　";
 					int num = 0;
 					GameObject[] allEnemy = EnemyStatus.AllEnemy;
 					int length = allEnemy.Length;
@@ -1173,7 +1170,7 @@ public class EnemyStatus : MonoBehaviour
 					{
 						HP.value = HP.maxValue;
 					}
-					Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "真の村長(変態)のHPが半分回復しステータスが上がった!!　");
+					Battle.TalkText.text += "真の村長(変態)のHPが半分回復しステータスが上がった!!　";
 					yield return (object)new WaitForSeconds(0.5f);
 					// Transforming does not go through DmgCalculate, so it clears the turn flags
 					// itself.
@@ -1203,7 +1200,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (0 <= EnemyTurn && EnemyTurn <= 3)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "筋トレわっしょい!!　");
+				Battle.TalkText.text += "筋トレわっしょい!!　";
 				EnemyStatus.Damage = EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1213,7 +1210,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (4 <= EnemyTurn && EnemyTurn <= 5)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "腹筋っ腹筋っ!!　");
+				Battle.TalkText.text += "腹筋っ腹筋っ!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1223,7 +1220,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (6 <= EnemyTurn && EnemyTurn <= 7)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "スクワット20回!!　");
+				Battle.TalkText.text += "スクワット20回!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1233,7 +1230,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 8)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "マッスルゥー!!　");
+				Battle.TalkText.text += "マッスルゥー!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1243,7 +1240,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 9)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "筋肉!!筋肉!!　");
+				Battle.TalkText.text += "筋肉!!筋肉!!　";
 				EnemyStatus.Damage = (EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 2;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1273,7 +1270,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (0 <= EnemyTurn && EnemyTurn <= 3)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "筋トレわっしょい!!　");
+				Battle.TalkText.text += "筋トレわっしょい!!　";
 				EnemyStatus.Damage = EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1283,7 +1280,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (4 <= EnemyTurn && EnemyTurn <= 5)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "腹筋っ腹筋っ!!　");
+				Battle.TalkText.text += "腹筋っ腹筋っ!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1293,7 +1290,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (6 <= EnemyTurn && EnemyTurn <= 7)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "スクワット30回!!　");
+				Battle.TalkText.text += "スクワット30回!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1303,7 +1300,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 8)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "マッスルゥー!!　");
+				Battle.TalkText.text += "マッスルゥー!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1313,7 +1310,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 9)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "筋肉!!筋肉!!　");
+				Battle.TalkText.text += "筋肉!!筋肉!!　";
 				EnemyStatus.Damage = (EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 2;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1343,7 +1340,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (0 <= EnemyTurn && EnemyTurn <= 2)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "魔法攻撃!!　");
+				Battle.TalkText.text += "魔法攻撃!!　";
 				EnemyStatus.Damage = EnemyStatus.MagicAttack - PlayerStatus.MagicDefense;
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1353,7 +1350,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (3 <= EnemyTurn && EnemyTurn <= 5)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "ブラスト!!　");
+				Battle.TalkText.text += "ブラスト!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1363,7 +1360,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (6 <= EnemyTurn && EnemyTurn <= 7)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "イマジンショット!!　");
+				Battle.TalkText.text += "イマジンショット!!　";
 				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - (PlayerStatus.MaterialDefense + PlayerStatus.MagicDefense) / 2) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
@@ -1373,7 +1370,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 8)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "空間切断!!　");
+				Battle.TalkText.text += "空間切断!!　";
 				// Example: MagicAttack 20 against MagicDefense 30 gives -20, which is clamped to 1.
 				EnemyStatus.Damage = (EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 2;
 				if (EnemyStatus.Damage <= 0)
@@ -1384,7 +1381,7 @@ public class EnemyStatus : MonoBehaviour
 			}
 			if (EnemyTurn == 9)
 			{
-				Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text, "精神掌握!!　");
+				Battle.TalkText.text += "精神掌握!!　";
 				EnemyStatus.Damage = PlayerStatus.HP / 10 * 9;
 				if (EnemyStatus.Damage <= 0)
 				{

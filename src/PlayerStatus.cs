@@ -1,8 +1,6 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 /// <summary>
 /// Holds the player's stats and inventory labels as statics, so they outlive this component and are
@@ -270,12 +268,12 @@ public class PlayerStatus : MonoBehaviour
         // Level scaling applies to attack only. At Level 2 the factor is 1.05^2 = 1.1025, so Str 3
         // with weapon 0 gives (int)3.3075 = 3.
         float num = Mathf.Pow(1.05f, Level);
-        MaterialAttack = UnityScript.Lang.UnityBuiltins.parseInt((Str + MaterialWeapon) * num);
+        MaterialAttack = (int)((Str + MaterialWeapon) * num);
         // Defense is not level-scaled and is halved with integer division. Vit 3 plus armor 0
         // gives 3 / 2 = 1.
-        MaterialDefense = UnityScript.Lang.UnityBuiltins.parseInt(Vit + MaterialArmor + MaterialArmor2 + MaterialArmor3) / 2;
-        MagicAttack = UnityScript.Lang.UnityBuiltins.parseInt((Int + MagicWeapon) * num);
-        MagicDefense = UnityScript.Lang.UnityBuiltins.parseInt(Mdf + MagicArmor + MagicArmor2 + MagicArmor3) / 2;
+        MaterialDefense = (int)(Vit + MaterialArmor + MaterialArmor2 + MaterialArmor3) / 2;
+        MagicAttack = (int)((Int + MagicWeapon) * num);
+        MagicDefense = (int)(Mdf + MagicArmor + MagicArmor2 + MagicArmor3) / 2;
         // value is in [0, 10), and luck adds only (Luk+RingEffect)/1000. DmgCalculate treats 9.5
         // or more as a crit, which is about a 5% chance plus a tiny luck bonus.
         Critical = value + (Luk + RingEffect) / 1000f;
@@ -451,7 +449,7 @@ public class PlayerStatus : MonoBehaviour
             Damage = 1;
         }
         EnemyStatus.HP.value -= Damage;
-        Battle.TalkText.text = RuntimeServices.op_Addition(Battle.TalkText.text + Damage, "のダメージ  ");
+        Battle.TalkText.text += Damage + "のダメージ  ";
     }
 
     public virtual void OnNormalAttack()
@@ -466,7 +464,7 @@ public class PlayerStatus : MonoBehaviour
     {
         Battle.BattleWindow.SetActive(false);
         Battle.TalkWindow.SetActive(true);
-        Battle.TalkText.text = RuntimeServices.op_Addition("こちらのターン  ", "通常攻撃!!  ");
+        Battle.TalkText.text = "こちらのターン  " + "通常攻撃!!  ";
         Sound_NormalAttack.Play();
         Action_NormalAttack.SetBool("NormalAttack", true);
         Action_NormalAttack.GetComponent<SpriteRenderer>().enabled = true;
@@ -500,7 +498,7 @@ public class PlayerStatus : MonoBehaviour
     {
         Battle.BattleWindow.SetActive(false);
         Battle.TalkWindow.SetActive(true);
-        Battle.TalkText.text = RuntimeServices.op_Addition("こちらのターン  ", "ウォーターカッター!!  ");
+        Battle.TalkText.text = "こちらのターン  " + "ウォーターカッター!!  ";
         Sound_WaterCutter.Play();
         Action_WaterCutter.SetBool("WaterCutter", true);
         Action_WaterCutter.GetComponent<SpriteRenderer>().enabled = true;
@@ -536,7 +534,7 @@ public class PlayerStatus : MonoBehaviour
     {
         Battle.BattleWindow.SetActive(false);
         Battle.TalkWindow.SetActive(true);
-        Battle.TalkText.text = RuntimeServices.op_Addition("こちらのターン  ", "プチサンダー!!  ");
+        Battle.TalkText.text = "こちらのターン  " + "プチサンダー!!  ";
         Sound_PetitThunder.Play();
         Action_PetitThunder.SetBool("PetitThunder", true);
         Action_PetitThunder.GetComponent<SpriteRenderer>().enabled = true;
@@ -571,7 +569,7 @@ public class PlayerStatus : MonoBehaviour
     {
         Battle.BattleWindow.SetActive(false);
         Battle.TalkWindow.SetActive(true);
-        Battle.TalkText.text = RuntimeServices.op_Addition("こちらのターン  ", "連続斬り!!  ");
+        Battle.TalkText.text = "こちらのターン  " + "連続斬り!!  ";
         Action_ContinuousSlash.SetBool("ContinuousSlash", true);
         Action_ContinuousSlash.GetComponent<SpriteRenderer>().enabled = true;
         // Damage is cleared first because the hits below add to it.
@@ -632,7 +630,7 @@ public class PlayerStatus : MonoBehaviour
     {
         Battle.BattleWindow.SetActive(false);
         Battle.TalkWindow.SetActive(true);
-        Battle.TalkText.text = RuntimeServices.op_Addition("こちらのターン  ", "鎧割り!!  ");
+        Battle.TalkText.text = "こちらのターン  " + "鎧割り!!  ";
         Sound_Break.Play();
         Action_Break.SetBool("Break", true);
         Action_Break.GetComponent<SpriteRenderer>().enabled = true;
@@ -647,7 +645,7 @@ public class PlayerStatus : MonoBehaviour
         int tmp = Mathf.CeilToInt(EnemyStatus.MaterialDefense * 1.3f / 10f);
         EnemyStatus.MaterialDefense -= tmp;
         DmgCalculate();
-        Battle.TalkText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(Battle.TalkText.text + "相手の防御力を", tmp), "下げた  ");
+        Battle.TalkText.text += "相手の防御力を" + tmp + "下げた  ";
         MP -= 15;
         MP_Text.text = "MP : " + MP + " / " + MaxMP;
         yield return new WaitForSeconds(0.5f);
@@ -673,7 +671,7 @@ public class PlayerStatus : MonoBehaviour
     {
         Battle.BattleWindow.SetActive(false);
         Battle.TalkWindow.SetActive(true);
-        Battle.TalkText.text = RuntimeServices.op_Addition("こちらのターン  ", "アブソープション!!  ");
+        Battle.TalkText.text = "こちらのターン  " + "アブソープション!!  ";
         Sound_Absorption.Play();
         Sound_Absorption2.Play();
         Action_Absorption.SetBool("Absorption", true);
@@ -708,7 +706,7 @@ public class PlayerStatus : MonoBehaviour
             Damage = 1;
         }
         EnemyStatus.HP.value -= Damage;
-        Battle.TalkText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Battle.TalkText.text + Damage, "のダメージ  ") + "HPが", tmp), "回復した  ");
+        Battle.TalkText.text += Damage + "のダメージ  " + "HPが" + tmp + "回復した  ";
         MP -= 28;
         MP_Text.text = "MP : " + MP + " / " + MaxMP;
         yield return new WaitForSeconds(0.5f);
@@ -734,7 +732,7 @@ public class PlayerStatus : MonoBehaviour
     {
         Battle.BattleWindow.SetActive(false);
         Battle.TalkWindow.SetActive(true);
-        Battle.TalkText.text = RuntimeServices.op_Addition("こちらのターン  ", "ダモクレス!!\t  ");
+        Battle.TalkText.text = "こちらのターン  " + "ダモクレス!!\t  ";
         Action_Damocles.SetBool("Damocles", true);
         Action_Damocles2.SetBool("Damocles2", true);
         Action_Damocles.GetComponent<SpriteRenderer>().enabled = true;
@@ -789,7 +787,7 @@ public class PlayerStatus : MonoBehaviour
         yield return new WaitForSeconds(1f);
         Battle.TalkText.text += "HPが40回復  ";
         CardinalCommon.CountHerb--;
-        HerbText.text = RuntimeServices.op_Addition(CardinalCommon.CountHerb + "個  ", "HPを40回復する  ");
+        HerbText.text = CardinalCommon.CountHerb + "個  " + "HPを40回復する  ";
         // The label shows the uncapped value first. If the cap is hit, it is rewritten just below.
         HP_Text.text = "HP : " + (HP + 40) + " / " + MaxHP;
         HP += 40;
@@ -832,7 +830,7 @@ public class PlayerStatus : MonoBehaviour
         yield return new WaitForSeconds(1f);
         Battle.TalkText.text += "MPが40回復  ";
         CardinalCommon.CountDistilledWater--;
-        DistilledWaterText.text = RuntimeServices.op_Addition(CardinalCommon.CountDistilledWater + "個  ", "MPを40回復する  ");
+        DistilledWaterText.text = CardinalCommon.CountDistilledWater + "個  " + "MPを40回復する  ";
         // Same order as with Herb: the label shows MP + 40 before the cap rewrites it.
         MP_Text.text = "MP : " + (MP + 40) + " / " + MaxMP;
         MP += 40;
@@ -876,7 +874,7 @@ public class PlayerStatus : MonoBehaviour
             yield return new WaitForSeconds(1f);
             Battle.TalkText.text += "HPが300回復  ";
             CardinalCommon.CountLifePotion--;
-            LifePotionText.text = RuntimeServices.op_Addition(CardinalCommon.CountLifePotion + "個  ", "HPを300回復する  ");
+            LifePotionText.text = CardinalCommon.CountLifePotion + "個  " + "HPを300回復する  ";
             HP_Text.text = "HP : " + (HP + 300) + " / " + MaxHP;
             HP += 300;
             if (HP >= MaxHP)
@@ -920,7 +918,7 @@ public class PlayerStatus : MonoBehaviour
             yield return new WaitForSeconds(1f);
             Battle.TalkText.text += "MPが70回復  ";
             CardinalCommon.CountManaPotion--;
-            ManaPotionText.text = RuntimeServices.op_Addition(CardinalCommon.CountManaPotion + "個  ", "MPを70回復する  ");
+            ManaPotionText.text = CardinalCommon.CountManaPotion + "個  " + "MPを70回復する  ";
             MP_Text.text = "MP : " + (MP + 70) + " / " + MaxMP;
             MP += 70;
             if (MP >= MaxMP)
@@ -966,7 +964,7 @@ public class PlayerStatus : MonoBehaviour
             yield return new WaitForSeconds(1f);
             Battle.TalkText.text += "魔力を犠牲に物理が強化された!!  ";
             CardinalCommon.CountMaterialSift--;
-            MaterialSiftText.text = RuntimeServices.op_Addition(CardinalCommon.CountMaterialSift + "個  ", "魔力を犠牲に物理を強化");
+            MaterialSiftText.text = CardinalCommon.CountMaterialSift + "個  " + "魔力を犠牲に物理を強化";
             // The amounts are taken before the halving, so Int 6 moves 3 to Str and leaves Int at
             // 3.
             tmp1 = Int / 2f;
@@ -1015,7 +1013,7 @@ public class PlayerStatus : MonoBehaviour
             yield return new WaitForSeconds(1f);
             Battle.TalkText.text += "物理を犠牲に魔力が強化された!!  ";
             CardinalCommon.CountMagicSift--;
-            MagicSiftText.text = RuntimeServices.op_Addition(CardinalCommon.CountMagicSift + "個  ", "物理を犠牲に魔力を強化");
+            MagicSiftText.text = CardinalCommon.CountMagicSift + "個  " + "物理を犠牲に魔力を強化";
             // This mirrors MaterialSift, with half of Str and Vit moved into Int and Mdf.
             tmp1 = Str / 2f;
             tmp2 = Vit / 2f;
@@ -1063,7 +1061,7 @@ public class PlayerStatus : MonoBehaviour
             yield return new WaitForSeconds(1f);
             Battle.TalkText.text += "HPがとMPが半分回復  ";
             CardinalCommon.CountElixir--;
-            ElixirText.text = RuntimeServices.op_Addition(CardinalCommon.CountElixir + "個  ", "\tHPとMPを半分回復する");
+            ElixirText.text = CardinalCommon.CountElixir + "個  " + "\tHPとMPを半分回復する";
             // Heals half of the maximum using integer division. MaxHP 45 restores 22. The values
             // are capped, then both labels are updated.
             HP += MaxHP / 2;
@@ -1116,7 +1114,7 @@ public class PlayerStatus : MonoBehaviour
         yield return new WaitForSeconds(1f);
         Battle.TalkText.text += "HPとMPが最大まで回復した  ";
         CardinalCommon.CountNektar--;
-        NektarText.text = RuntimeServices.op_Addition(CardinalCommon.CountNektar + "個  ", "HPとMPを完全回復する  ");
+        NektarText.text = CardinalCommon.CountNektar + "個  " + "HPとMPを完全回復する  ";
         // The labels and values are set straight to the maximum, so no clamping is needed.
         HP_Text.text = "HP : " + MaxHP + " / " + MaxHP;
         MP_Text.text = "MP : " + MaxMP + " / " + MaxMP;
