@@ -123,10 +123,6 @@ public class EnemyStatus : MonoBehaviour
 		i = -1;
 	}
 
-	static EnemyStatus()
-	{
-	}
-
 	public virtual void Start()
 	{
 		mainCamera = GameObject.Find("Main Camera");
@@ -149,21 +145,16 @@ public class EnemyStatus : MonoBehaviour
 		Witch = GameObject.Find("Sprite/Enemy/Witch");
 		// Every tagged enemy sprite is hidden first, then ActiveEnemy turns on the one for the
 		// current battle flag.
-		int num = 0;
-		GameObject[] allEnemy = EnemyStatus.AllEnemy;
-		unchecked
+		foreach (GameObject enemy in EnemyStatus.AllEnemy)
 		{
-			for (int length = allEnemy.Length; num < length; num++)
-			{
-				allEnemy[num].SetActive(false);
-			}
-			flg_Dead = false;
-			Battle.flg_Escape = false;
-			ActiveEnemy();
-			// This runs after ActiveEnemy because that call sets maxValue. A Slider clamps value
-			// to maxValue, so filling HP earlier would cap it at the old maximum.
-			HP.value = HP.maxValue;
+			enemy.SetActive(false);
 		}
+		flg_Dead = false;
+		Battle.flg_Escape = false;
+		ActiveEnemy();
+		// This runs after ActiveEnemy because that call sets maxValue. A Slider clamps value
+		// to maxValue, so filling HP earlier would cap it at the old maximum.
+		HP.value = HP.maxValue;
 	}
 
 	public virtual void ActiveEnemy()
@@ -385,12 +376,12 @@ public class EnemyStatus : MonoBehaviour
 		Swing = UnityEngine.Random.Range(0.8f, 1.2f);
 		// Enemy attack grows with the player's level as 1.05^Level. Example: Level 10 gives about
 		// 1.629, so Str 28 with no weapon gives ceil(28 × 1.629) = 46.
-		float num = Mathf.Pow(1.05f, PlayerStatus.Level);
-		EnemyStatus.MaterialAttack = Mathf.CeilToInt((float)(EnemyStatus.Str + EnemyStatus.MaterialWeapon) * num);
+		float levelScale = Mathf.Pow(1.05f, PlayerStatus.Level);
+		EnemyStatus.MaterialAttack = Mathf.CeilToInt((EnemyStatus.Str + EnemyStatus.MaterialWeapon) * levelScale);
 		// Defense is half of Vit plus armor, using integer division. Example: Vit 22 gives 11, and
 		// Vit 47 gives 23.
 		EnemyStatus.MaterialDefense = (EnemyStatus.Vit + EnemyStatus.MaterialArmor) / 2;
-		EnemyStatus.MagicAttack = Mathf.CeilToInt((float)(EnemyStatus.Int + EnemyStatus.MagicWeapon) * num);
+		EnemyStatus.MagicAttack = Mathf.CeilToInt((EnemyStatus.Int + EnemyStatus.MagicWeapon) * levelScale);
 		EnemyStatus.MagicDefense = (EnemyStatus.Mdf + EnemyStatus.MagicArmor) / 2;
 		// The return to town needs both conditions: Dead has set flg_Dead, and the player has
 		// clicked after the victory text.
@@ -458,60 +449,55 @@ public class EnemyStatus : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Dead()
 	{
-		int num = 0;
-		GameObject[] allEnemy = EnemyStatus.AllEnemy;
-		unchecked
+		foreach (GameObject enemy in EnemyStatus.AllEnemy)
 		{
-			for (int length = allEnemy.Length; num < length; num++)
-			{
-				iTween.FadeTo(allEnemy[num], iTween.Hash("alpha", 0, "time", 1.5f));
-			}
-			// One swing value scales both rewards. Example: swing 1.1 with GetEXP 50 and GetYen
-			// 1500 gives 55 EXP and 1650 yen.
-			float swing = UnityEngine.Random.Range(0.8f, 1.2f);
-			int getEXP = Mathf.CeilToInt((float)EnemyStatus.GetEXP * swing);
-			int GetMoney = Mathf.CeilToInt((float)EnemyStatus.GetYen * swing);
-			PlayerStatus.EXP += getEXP;
-			PlayerStatus.yen += GetMoney;
-			yield return (object)new WaitForSeconds(1f);
-			Sound_EnemyDead.Play();
-			Battle.TalkText.text = EnemyStatus.Name + "を倒した" + getEXP + "の経験値を得た　" + GetMoney + "yenのお金を手に入れた　";
-			yield return (object)new WaitForSeconds(0.5f);
-			// The turn flags are cleared so no enemy turn can start after the foe is dead.
-			Battle.flg_turn = false;
-			Battle.flg_3 = false;
-			Battle.flg_turn = false;
-			flg_Dead = true;
-			// Kills of regular townsfolk are recorded here. Village head kills are recorded in
-			// Update when the player clicks to leave.
-			if (Town4.flg_Battle_Carpenter)
-			{
-				WorldMap.flg_Town4_Carpenter_Dead = true;
-			}
-			if (Town4.flg_Battle_Youth)
-			{
-				WorldMap.flg_Town4_Youth_Dead = true;
-			}
-			if (Town5.flg_Battle_Fisherman)
-			{
-				WorldMap.flg_Town5_Fisherman_Dead = true;
-			}
-			if (Town5.flg_Battle_Boy)
-			{
-				WorldMap.flg_Town5_Boy_Dead = true;
-			}
-			if (Town6.flg_Battle_MachoMan)
-			{
-				WorldMap.flg_Town6_MachoMan_Dead = true;
-			}
-			if (Town6.flg_Battle_MachoWoman)
-			{
-				WorldMap.flg_Town6_MachoWoman_Dead = true;
-			}
-			if (Town6.flg_Battle_Witch)
-			{
-				WorldMap.flg_Town6_Witch_Dead = true;
-			}
+			iTween.FadeTo(enemy, iTween.Hash("alpha", 0, "time", 1.5f));
+		}
+		// One swing value scales both rewards. Example: swing 1.1 with GetEXP 50 and GetYen
+		// 1500 gives 55 EXP and 1650 yen.
+		float swing = UnityEngine.Random.Range(0.8f, 1.2f);
+		int getEXP = Mathf.CeilToInt(EnemyStatus.GetEXP * swing);
+		int GetMoney = Mathf.CeilToInt(EnemyStatus.GetYen * swing);
+		PlayerStatus.EXP += getEXP;
+		PlayerStatus.yen += GetMoney;
+		yield return new WaitForSeconds(1f);
+		Sound_EnemyDead.Play();
+		Battle.TalkText.text = EnemyStatus.Name + "を倒した" + getEXP + "の経験値を得た　" + GetMoney + "yenのお金を手に入れた　";
+		yield return new WaitForSeconds(0.5f);
+		// The turn flags are cleared so no enemy turn can start after the foe is dead.
+		Battle.flg_turn = false;
+		Battle.flg_3 = false;
+		Battle.flg_turn = false;
+		flg_Dead = true;
+		// Kills of regular townsfolk are recorded here. Village head kills are recorded in
+		// Update when the player clicks to leave.
+		if (Town4.flg_Battle_Carpenter)
+		{
+			WorldMap.flg_Town4_Carpenter_Dead = true;
+		}
+		if (Town4.flg_Battle_Youth)
+		{
+			WorldMap.flg_Town4_Youth_Dead = true;
+		}
+		if (Town5.flg_Battle_Fisherman)
+		{
+			WorldMap.flg_Town5_Fisherman_Dead = true;
+		}
+		if (Town5.flg_Battle_Boy)
+		{
+			WorldMap.flg_Town5_Boy_Dead = true;
+		}
+		if (Town6.flg_Battle_MachoMan)
+		{
+			WorldMap.flg_Town6_MachoMan_Dead = true;
+		}
+		if (Town6.flg_Battle_MachoWoman)
+		{
+			WorldMap.flg_Town6_MachoWoman_Dead = true;
+		}
+		if (Town6.flg_Battle_Witch)
+		{
+			WorldMap.flg_Town6_Witch_Dead = true;
 		}
 	}
 
@@ -523,14 +509,14 @@ public class EnemyStatus : MonoBehaviour
 	{
 		// Callers set Damage to at least 1 before this point. ceil keeps that at 1 even at swing
 		// 0.8. A Damage of 0 stays 0. Example: 10 × 1.13 = 11.3, rounded up to 12.
-		EnemyStatus.Damage = Mathf.CeilToInt((float)EnemyStatus.Damage * Swing);
+		EnemyStatus.Damage = Mathf.CeilToInt(EnemyStatus.Damage * Swing);
 		// Player HP drops at once. The HP label is only refreshed after the 1 second wait, so it
 		// lags behind the real value.
 		PlayerStatus.HP -= EnemyStatus.Damage;
-		yield return (object)new WaitForSeconds(1f);
+		yield return new WaitForSeconds(1f);
 		PlayerStatus.HP_Text.text = "HP : " + PlayerStatus.HP + " / " + PlayerStatus.MaxHP;
 		Battle.TalkText.text += EnemyStatus.Damage + "のダメージ　";
-		yield return (object)new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(0.5f);
 		// Clearing flg_3 and flg_turn together lets the player act again and keeps a new enemy
 		// turn from starting until Battle sets flg_turn again.
 		Battle.flg_3 = false;
@@ -539,20 +525,15 @@ public class EnemyStatus : MonoBehaviour
 
 	public virtual void DmgEffect()
 	{
-		int num = 0;
-		GameObject[] allEnemy = EnemyStatus.AllEnemy;
-		unchecked
+		foreach (GameObject enemy in EnemyStatus.AllEnemy)
 		{
-			for (int length = allEnemy.Length; num < length; num++)
-			{
-				// Every enemy sprite slides in from y 180 to its current position, as the lunge
-				// for the attack.
-				iTween.MoveFrom(allEnemy[num], iTween.Hash("y", 180, "time", 2f));
-			}
-			// The camera shake is delayed 0.14 s so it lands as the slide hits, not at the start
-			// of the move.
-			Invoke("Shake", 0.14f);
+			// Every enemy sprite slides in from y 180 to its current position, as the lunge
+			// for the attack.
+			iTween.MoveFrom(enemy, iTween.Hash("y", 180, "time", 2f));
 		}
+		// The camera shake is delayed 0.14 s so it lands as the slide hits, not at the start
+		// of the move.
+		Invoke("Shake", 0.14f);
 	}
 
 	public virtual void Shake()
@@ -573,7 +554,7 @@ public class EnemyStatus : MonoBehaviour
 		// finishes.
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
-			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
+			if (PlayerStatus.HP > 0 && HP.value > 0f)
 			{
 				EnemyTurn = UnityEngine.Random.Range(0, 10);
 				Battle.TalkText.text = "敵のターン　";
@@ -596,7 +577,7 @@ public class EnemyStatus : MonoBehaviour
 			if (4 <= EnemyTurn && EnemyTurn <= 6)
 			{
 				Battle.TalkText.text += "杖を振った!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.2f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.2f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -620,20 +601,14 @@ public class EnemyStatus : MonoBehaviour
 				else
 				{
 					Battle.TalkText.text += "箒で空を飛んだ!!　";
-					int num = 0;
-					GameObject[] allEnemy = EnemyStatus.AllEnemy;
-					unchecked
+					foreach (GameObject enemy in EnemyStatus.AllEnemy)
 					{
-						for (int length = allEnemy.Length; num < length; num++)
-						{
-							GameObject gameObject = allEnemy[num];
-							Vector3 position = gameObject.transform.position;
-							// This move deals no damage. The sprites are pinned to y 226, the
-							// attack sound is stopped, and DmgCalculate still runs with Damage 0
-							// so the turn is handed back.
-							position.y = 226f;
-							gameObject.transform.position = position;
-						}
+						Vector3 position = enemy.transform.position;
+						// This move deals no damage. The sprites are pinned to y 226, the
+						// attack sound is stopped, and DmgCalculate still runs with Damage 0
+						// so the turn is handed back.
+						position.y = 226f;
+						enemy.transform.position = position;
 					}
 					Sound_Enemy_MaterialAttack.Stop();
 					EnemyStatus.Damage = 0;
@@ -643,7 +618,7 @@ public class EnemyStatus : MonoBehaviour
 			if (EnemyTurn == 9)
 			{
 				Battle.TalkText.text += "魔術を唱えた!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.6f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -662,7 +637,7 @@ public class EnemyStatus : MonoBehaviour
 		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
-			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
+			if (PlayerStatus.HP > 0 && HP.value > 0f)
 			{
 				EnemyTurn = UnityEngine.Random.Range(0, 10);
 				Battle.TalkText.text = "敵のターン　";
@@ -683,7 +658,7 @@ public class EnemyStatus : MonoBehaviour
 			if (5 <= EnemyTurn && EnemyTurn <= 6)
 			{
 				Battle.TalkText.text += "切りつけ!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.2f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.2f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -693,17 +668,11 @@ public class EnemyStatus : MonoBehaviour
 			if (7 <= EnemyTurn && EnemyTurn <= 8)
 			{
 				Battle.TalkText.text += "双剣をなでた!!　";
-				int num = 0;
-				GameObject[] allEnemy = EnemyStatus.AllEnemy;
-				unchecked
+				foreach (GameObject enemy in EnemyStatus.AllEnemy)
 				{
-					for (int length = allEnemy.Length; num < length; num++)
-					{
-						GameObject gameObject = allEnemy[num];
-						Vector3 position = gameObject.transform.position;
-						position.y = 226f;
-						gameObject.transform.position = position;
-					}
+					Vector3 position = enemy.transform.position;
+					position.y = 226f;
+					enemy.transform.position = position;
 				}
 				Sound_Enemy_MaterialAttack.Stop();
 				EnemyStatus.Damage = 0;
@@ -712,7 +681,7 @@ public class EnemyStatus : MonoBehaviour
 			if (EnemyTurn == 9)
 			{
 				Battle.TalkText.text += "双剣を投げた!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.4f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -730,7 +699,7 @@ public class EnemyStatus : MonoBehaviour
 		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
-			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
+			if (PlayerStatus.HP > 0 && HP.value > 0f)
 			{
 				EnemyTurn = UnityEngine.Random.Range(0, 10);
 				Battle.TalkText.text = "敵のターン　";
@@ -751,7 +720,7 @@ public class EnemyStatus : MonoBehaviour
 			if (7 <= EnemyTurn && EnemyTurn <= 9)
 			{
 				Battle.TalkText.text += "体当たり!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.2f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.2f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -770,7 +739,7 @@ public class EnemyStatus : MonoBehaviour
 		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
-			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
+			if (PlayerStatus.HP > 0 && HP.value > 0f)
 			{
 				EnemyTurn = UnityEngine.Random.Range(0, 10);
 				Battle.TalkText.text = "敵のターン　";
@@ -791,7 +760,7 @@ public class EnemyStatus : MonoBehaviour
 			if (4 <= EnemyTurn && EnemyTurn <= 6)
 			{
 				Battle.TalkText.text += "ド突き!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.2f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.2f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -801,7 +770,7 @@ public class EnemyStatus : MonoBehaviour
 			if (7 <= EnemyTurn && EnemyTurn <= 8)
 			{
 				Battle.TalkText.text += "あろーアロー!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.6f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -830,7 +799,7 @@ public class EnemyStatus : MonoBehaviour
 		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
-			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
+			if (PlayerStatus.HP > 0 && HP.value > 0f)
 			{
 				EnemyTurn = UnityEngine.Random.Range(0, 10);
 				Battle.TalkText.text = "敵のターン　";
@@ -851,7 +820,7 @@ public class EnemyStatus : MonoBehaviour
 			if (3 <= EnemyTurn && EnemyTurn <= 5)
 			{
 				Battle.TalkText.text += "銛で突く!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.2f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.2f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -861,7 +830,7 @@ public class EnemyStatus : MonoBehaviour
 			if (6 <= EnemyTurn && EnemyTurn <= 7)
 			{
 				Battle.TalkText.text += "生臭い魚の内蔵を投げてきた!!\t　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.4f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -871,29 +840,24 @@ public class EnemyStatus : MonoBehaviour
 			if (EnemyTurn == 8)
 			{
 				Battle.TalkText.text += "魚を食べ始めた!!　";
-				int num = 0;
-				GameObject[] allEnemy = EnemyStatus.AllEnemy;
-				int length = allEnemy.Length;
-				while (num < length)
+				foreach (GameObject enemy in EnemyStatus.AllEnemy)
 				{
-					GameObject gameObject = allEnemy[num];
-					Vector3 position = gameObject.transform.position;
+					Vector3 position = enemy.transform.position;
 					position.y = 226f;
-					gameObject.transform.position = position;
-					num++;
+					enemy.transform.position = position;
 				}
 				Sound_Enemy_MaterialAttack.Stop();
 				Sound_Drink.Play();
-				yield return (object)new WaitForSeconds(1f);
+				yield return new WaitForSeconds(1f);
 				// The heal adds half of max HP and is capped at the max. Example: max 60 at 20 HP
 				// gives 50, and at 45 HP it caps at 60.
 				HP.value = HP.value + HP.maxValue / 2f;
-				if (!(HP.value < HP.maxValue))
+				if (HP.value >= HP.maxValue)
 				{
 					HP.value = HP.maxValue;
 				}
 				Battle.TalkText.text += "釣り人のHPが半分回復した!!　";
-				yield return (object)new WaitForSeconds(0.5f);
+				yield return new WaitForSeconds(0.5f);
 				// The heal does not go through DmgCalculate, so it has to hand the turn back
 				// itself.
 				Battle.flg_3 = false;
@@ -902,7 +866,7 @@ public class EnemyStatus : MonoBehaviour
 			if (EnemyTurn == 9)
 			{
 				Battle.TalkText.text += "銛を投げた!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -920,7 +884,7 @@ public class EnemyStatus : MonoBehaviour
 		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
-			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
+			if (PlayerStatus.HP > 0 && HP.value > 0f)
 			{
 				EnemyTurn = UnityEngine.Random.Range(0, 10);
 				Battle.TalkText.text = "敵のターン\t";
@@ -941,7 +905,7 @@ public class EnemyStatus : MonoBehaviour
 			if (4 <= EnemyTurn && EnemyTurn <= 6)
 			{
 				Battle.TalkText.text += "月輪!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.4f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -951,7 +915,7 @@ public class EnemyStatus : MonoBehaviour
 			if (7 <= EnemyTurn && EnemyTurn <= 8)
 			{
 				Battle.TalkText.text += "神速の貫き手!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.8f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -961,7 +925,7 @@ public class EnemyStatus : MonoBehaviour
 			if (EnemyTurn == 9)
 			{
 				Battle.TalkText.text += "ライトニング!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.8f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -980,7 +944,7 @@ public class EnemyStatus : MonoBehaviour
 		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
-			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
+			if (PlayerStatus.HP > 0 && HP.value > 0f)
 			{
 				EnemyTurn = UnityEngine.Random.Range(0, 10);
 				Battle.TalkText.text = "敵のターン　";
@@ -1001,7 +965,7 @@ public class EnemyStatus : MonoBehaviour
 			if (3 <= EnemyTurn && EnemyTurn <= 4)
 			{
 				Battle.TalkText.text += "泥を投げてきた!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.4f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1012,7 +976,7 @@ public class EnemyStatus : MonoBehaviour
 			{
 				Battle.TalkText.text += "米粒を投げてきた!!　";
 				// Integer division averages the two defenses. Example: defenses 20 and 15 give 17.
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - (PlayerStatus.MaterialDefense + PlayerStatus.MagicDefense) / 2) * 1.3f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - (PlayerStatus.MaterialDefense + PlayerStatus.MagicDefense) / 2) * 1.3f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1022,7 +986,7 @@ public class EnemyStatus : MonoBehaviour
 			if (EnemyTurn == 7)
 			{
 				Battle.TalkText.text += "お米をを育てろ!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.6f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1032,7 +996,7 @@ public class EnemyStatus : MonoBehaviour
 			if (EnemyTurn == 8)
 			{
 				Battle.TalkText.text += "お米を食べろ!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1064,7 +1028,7 @@ public class EnemyStatus : MonoBehaviour
 		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
-			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
+			if (PlayerStatus.HP > 0 && HP.value > 0f)
 			{
 				EnemyTurn = UnityEngine.Random.Range(0, 10);
 				Battle.TalkText.text = "敵のターン　";
@@ -1085,7 +1049,7 @@ public class EnemyStatus : MonoBehaviour
 			if (3 <= EnemyTurn && EnemyTurn <= 4)
 			{
 				Battle.TalkText.text += "キッスを投げてきた!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.4f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1095,7 +1059,7 @@ public class EnemyStatus : MonoBehaviour
 			if (5 <= EnemyTurn && EnemyTurn <= 6)
 			{
 				Battle.TalkText.text += "抱きつきラリアット!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - (PlayerStatus.MaterialDefense + PlayerStatus.MagicDefense) / 2) * 1.3f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - (PlayerStatus.MaterialDefense + PlayerStatus.MagicDefense) / 2) * 1.3f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1105,7 +1069,7 @@ public class EnemyStatus : MonoBehaviour
 			if (EnemyTurn == 7)
 			{
 				Battle.TalkText.text += "愛の抱擁(首絞め)!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.6f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1115,7 +1079,7 @@ public class EnemyStatus : MonoBehaviour
 			if (EnemyTurn == 8)
 			{
 				Battle.TalkText.text += "胸毛ファイア!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1138,19 +1102,14 @@ public class EnemyStatus : MonoBehaviour
 				{
 					flg_once = true;
 					Battle.TalkText.text += "うおぉぉぉぉ変身!!変態化!!　";
-					int num = 0;
-					GameObject[] allEnemy = EnemyStatus.AllEnemy;
-					int length = allEnemy.Length;
-					while (num < length)
+					foreach (GameObject enemy in EnemyStatus.AllEnemy)
 					{
-						GameObject gameObject = allEnemy[num];
-						Vector3 position = gameObject.transform.position;
+						Vector3 position = enemy.transform.position;
 						position.y = 226f;
-						gameObject.transform.position = position;
-						num++;
+						enemy.transform.position = position;
 					}
 					Sound_Enemy_MaterialAttack.Stop();
-					yield return (object)new WaitForSeconds(1f);
+					yield return new WaitForSeconds(1f);
 					// The first form fades out while the second form is shown and fades in over
 					// the same 3 seconds, so the two cross-fade.
 					iTween.FadeTo(VillageHeadman6_truth, iTween.Hash("alpha", 0, "time", 3f));
@@ -1166,12 +1125,12 @@ public class EnemyStatus : MonoBehaviour
 					EnemyStatus.Int += 5;
 					EnemyStatus.Mdf += 5;
 					HP.value = HP.value + HP.maxValue / 2f;
-					if (!(HP.value < HP.maxValue))
+					if (HP.value >= HP.maxValue)
 					{
 						HP.value = HP.maxValue;
 					}
 					Battle.TalkText.text += "真の村長(変態)のHPが半分回復しステータスが上がった!!　";
-					yield return (object)new WaitForSeconds(0.5f);
+					yield return new WaitForSeconds(0.5f);
 					// Transforming does not go through DmgCalculate, so it clears the turn flags
 					// itself.
 					Battle.flg_3 = false;
@@ -1190,7 +1149,7 @@ public class EnemyStatus : MonoBehaviour
 		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
-			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
+			if (PlayerStatus.HP > 0 && HP.value > 0f)
 			{
 				EnemyTurn = UnityEngine.Random.Range(0, 10);
 				Battle.TalkText.text = "敵のターン　";
@@ -1211,7 +1170,7 @@ public class EnemyStatus : MonoBehaviour
 			if (4 <= EnemyTurn && EnemyTurn <= 5)
 			{
 				Battle.TalkText.text += "腹筋っ腹筋っ!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.4f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1221,7 +1180,7 @@ public class EnemyStatus : MonoBehaviour
 			if (6 <= EnemyTurn && EnemyTurn <= 7)
 			{
 				Battle.TalkText.text += "スクワット20回!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.6f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1231,7 +1190,7 @@ public class EnemyStatus : MonoBehaviour
 			if (EnemyTurn == 8)
 			{
 				Battle.TalkText.text += "マッスルゥー!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1260,7 +1219,7 @@ public class EnemyStatus : MonoBehaviour
 		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
-			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
+			if (PlayerStatus.HP > 0 && HP.value > 0f)
 			{
 				EnemyTurn = UnityEngine.Random.Range(0, 10);
 				Battle.TalkText.text = "敵のターン　";
@@ -1281,7 +1240,7 @@ public class EnemyStatus : MonoBehaviour
 			if (4 <= EnemyTurn && EnemyTurn <= 5)
 			{
 				Battle.TalkText.text += "腹筋っ腹筋っ!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.4f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.4f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1291,7 +1250,7 @@ public class EnemyStatus : MonoBehaviour
 			if (6 <= EnemyTurn && EnemyTurn <= 7)
 			{
 				Battle.TalkText.text += "スクワット30回!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.6f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1301,7 +1260,7 @@ public class EnemyStatus : MonoBehaviour
 			if (EnemyTurn == 8)
 			{
 				Battle.TalkText.text += "マッスルゥー!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MaterialAttack - PlayerStatus.MaterialDefense) * 1.8f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1330,7 +1289,7 @@ public class EnemyStatus : MonoBehaviour
 		int EnemyTurn = -1;
 		if (!Battle.flg_3 && Battle.flg_turn && Input.GetMouseButtonDown(0))
 		{
-			if (PlayerStatus.HP > 0 && !(HP.value <= 0f))
+			if (PlayerStatus.HP > 0 && HP.value > 0f)
 			{
 				EnemyTurn = UnityEngine.Random.Range(0, 10);
 				Battle.TalkText.text = "敵のターン　";
@@ -1351,7 +1310,7 @@ public class EnemyStatus : MonoBehaviour
 			if (3 <= EnemyTurn && EnemyTurn <= 5)
 			{
 				Battle.TalkText.text += "ブラスト!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.6f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - PlayerStatus.MagicDefense) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;
@@ -1361,7 +1320,7 @@ public class EnemyStatus : MonoBehaviour
 			if (6 <= EnemyTurn && EnemyTurn <= 7)
 			{
 				Battle.TalkText.text += "イマジンショット!!　";
-				EnemyStatus.Damage = (int)((float)(EnemyStatus.MagicAttack - (PlayerStatus.MaterialDefense + PlayerStatus.MagicDefense) / 2) * 1.6f);
+				EnemyStatus.Damage = (int)((EnemyStatus.MagicAttack - (PlayerStatus.MaterialDefense + PlayerStatus.MagicDefense) / 2) * 1.6f);
 				if (EnemyStatus.Damage <= 0)
 				{
 					EnemyStatus.Damage = 1;

@@ -254,7 +254,7 @@ public class PlayerStatus : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        if (!(EnemyStatus.HP.value > 0L))
+        if (EnemyStatus.HP.value <= 0f)
         {
             Damage = 0;
         }
@@ -267,12 +267,12 @@ public class PlayerStatus : MonoBehaviour
         MSift();
         // Level scaling applies to attack only. At Level 2 the factor is 1.05^2 = 1.1025, so Str 3
         // with weapon 0 gives (int)3.3075 = 3.
-        float num = Mathf.Pow(1.05f, Level);
-        MaterialAttack = (int)((Str + MaterialWeapon) * num);
+        float levelScale = Mathf.Pow(1.05f, Level);
+        MaterialAttack = (int)((Str + MaterialWeapon) * levelScale);
         // Defense is not level-scaled and is halved with integer division. Vit 3 plus armor 0
         // gives 3 / 2 = 1.
         MaterialDefense = (int)(Vit + MaterialArmor + MaterialArmor2 + MaterialArmor3) / 2;
-        MagicAttack = (int)((Int + MagicWeapon) * num);
+        MagicAttack = (int)((Int + MagicWeapon) * levelScale);
         MagicDefense = (int)(Mdf + MagicArmor + MagicArmor2 + MagicArmor3) / 2;
         // value is in [0, 10), and luck adds only (Luk+RingEffect)/1000. DmgCalculate treats 9.5
         // or more as a crit, which is about a 5% chance plus a tiny luck bonus.
@@ -437,7 +437,7 @@ public class PlayerStatus : MonoBehaviour
     /// </summary>
     public virtual void DmgCalculate()
     {
-        if (!(Critical < 9.5f))
+        if (Critical >= 9.5f)
         {
             Damage = (int)(Damage * 1.8f);
             Battle.TalkText.text += "クリティカルヒット!!  ";
@@ -681,7 +681,7 @@ public class PlayerStatus : MonoBehaviour
         Action_Absorption.GetComponent<SpriteRenderer>().enabled = false;
         // This skill applies its own crit and swing, so it does not call DmgCalculate.
         Damage = (int)((MagicAttack - EnemyStatus.MagicDefense) * 1.7f);
-        if (!(Critical < 9.5f))
+        if (Critical >= 9.5f)
         {
             Damage = Mathf.CeilToInt(Damage * 1.8f);
             Battle.TalkText.text += "クリティカルヒット!!  ";

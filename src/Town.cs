@@ -128,12 +128,11 @@ public class Town5 : MonoBehaviour
 							// shows, so odd counts are the hero's lines and even counts the
 							// villager's. For example, count 1 shows Story1[1] under "ティーダ", and
 							// count 2 shows Story1[2] under "村長".
-							int num = this.count % 2;
-							if (num == 0)
+							if (this.count % 2 == 0)
 							{
 								this.NameText.text = "村長";
 							}
-							else if (num == 1)
+							else if (this.count % 2 == 1)
 							{
 								this.NameText.text = "ティーダ";
 							}
@@ -157,12 +156,11 @@ public class Town5 : MonoBehaviour
 					}
 					else if (WorldMap.flg_Town5_VillageHeadman5_Dead && this.count <= this.Story1_2.Length)
 					{
-						int num2 = this.count % 2;
-						if (num2 == 0)
+						if (this.count % 2 == 0)
 						{
 							this.NameText.text = "村長";
 						}
-						else if (num2 == 1)
+						else if (this.count % 2 == 1)
 						{
 							this.NameText.text = "ティーダ";
 						}
@@ -183,12 +181,11 @@ public class Town5 : MonoBehaviour
 					{
 						if (this.count <= this.Story2.Length)
 						{
-							int num3 = this.count % 2;
-							if (num3 == 0)
+							if (this.count % 2 == 0)
 							{
 								this.NameText.text = "釣り人";
 							}
-							else if (num3 == 1)
+							else if (this.count % 2 == 1)
 							{
 								this.NameText.text = "ティーダ";
 							}
@@ -207,12 +204,11 @@ public class Town5 : MonoBehaviour
 					}
 					else if (WorldMap.flg_Town5_Fisherman_Dead && this.count <= this.Story2_2.Length)
 					{
-						int num4 = this.count % 2;
-						if (num4 == 0)
+						if (this.count % 2 == 0)
 						{
 							this.NameText.text = "釣り人";
 						}
-						else if (num4 == 1)
+						else if (this.count % 2 == 1)
 						{
 							this.NameText.text = "ティーダ";
 						}
@@ -234,12 +230,11 @@ public class Town5 : MonoBehaviour
 					{
 						if (this.count <= this.Story3.Length)
 						{
-							int num5 = this.count % 2;
-							if (num5 == 0)
+							if (this.count % 2 == 0)
 							{
 								this.NameText.text = "少年";
 							}
-							else if (num5 == 1)
+							else if (this.count % 2 == 1)
 							{
 								this.NameText.text = "ティーダ";
 							}
@@ -258,12 +253,11 @@ public class Town5 : MonoBehaviour
 					}
 					else if (WorldMap.flg_Town5_Boy_Dead && this.count <= this.Story3_2.Length)
 					{
-						int num6 = this.count % 2;
-						if (num6 == 0)
+						if (this.count % 2 == 0)
 						{
 							this.NameText.text = "少年";
 						}
-						else if (num6 == 1)
+						else if (this.count % 2 == 1)
 						{
 							this.NameText.text = "ティーダ";
 						}
@@ -415,7 +409,6 @@ public class Town5 : MonoBehaviour
 			Common.TalkWindow.SetActive(false);
 			Common.ShopWindow.SetActive(true);
 		}
-		yield break;
 	}
 	/// <summary>
 	/// Each equipment button checks in order: already owned, then yen below the price, then buy.
@@ -715,12 +708,11 @@ public class Town6 : MonoBehaviour
 						// one.
 						if (Common.flg_NewEvent && this.count <= this.Story1_3.Length)
 						{
-							int num = this.count % 2;
-							if (num == 0)
+							if (this.count % 2 == 0)
 							{
 								this.NameText.text = "村長";
 							}
-							else if (num == 1)
+							else if (this.count % 2 == 1)
 							{
 								this.NameText.text = "ティーダ";
 							}
@@ -740,12 +732,11 @@ public class Town6 : MonoBehaviour
 						// keeps both scripts from advancing on the same click.
 						if (!Common.flg_NewEvent && this.count <= this.Story1.Length)
 						{
-							int num2 = this.count % 2;
-							if (num2 == 0)
+							if (this.count % 2 == 0)
 							{
 								this.NameText.text = "村長";
 							}
-							else if (num2 == 1)
+							else if (this.count % 2 == 1)
 							{
 								this.NameText.text = "ティーダ";
 							}
@@ -767,12 +758,11 @@ public class Town6 : MonoBehaviour
 						// In Story1_2 the even/odd names are swapped compared with the other
 						// scripts. Even counts are the hero and odd counts the headman, which
 						// matches the order of the lines.
-						int num3 = this.count % 2;
-						if (num3 == 0)
+						if (this.count % 2 == 0)
 						{
 							this.NameText.text = "ティーダ";
 						}
-						else if (num3 == 1)
+						else if (this.count % 2 == 1)
 						{
 							this.NameText.text = "村長";
 						}
@@ -794,12 +784,11 @@ public class Town6 : MonoBehaviour
 					{
 						if (this.count <= this.Story2.Length)
 						{
-							int num4 = this.count % 2;
-							if (num4 == 0)
+							if (this.count % 2 == 0)
 							{
 								this.NameText.text = "マッチョ(男)";
 							}
-							else if (num4 == 1)
+							else if (this.count % 2 == 1)
 							{
 								this.NameText.text = "ティーダ";
 							}
@@ -818,12 +807,11 @@ public class Town6 : MonoBehaviour
 					}
 					else if (WorldMap.flg_Town6_MachoMan_Dead && this.count <= this.Story2_2.Length)
 					{
-						int num5 = this.count % 2;
-						if (num5 == 0)
+						if (this.count % 2 == 0)
 						{
 							this.NameText.text = "マッチョ(男)";
 						}
-						else if (num5 == 1)
+						else if (this.count % 2 == 1)
 						{
 							this.NameText.text = "ティーダ";
 						}
@@ -845,12 +833,11 @@ public class Town6 : MonoBehaviour
 					{
 						if (this.count <= this.Story3.Length)
 						{
-							int num6 = this.count % 2;
-							if (num6 == 0)
+							if (this.count % 2 == 0)
 							{
 								this.NameText.text = "マッチョ(女)";
 							}
-							else if (num6 == 1)
+							else if (this.count % 2 == 1)
 							{
 								this.NameText.text = "ティーダ";
 							}
@@ -869,12 +856,11 @@ public class Town6 : MonoBehaviour
 					}
 					else if (WorldMap.flg_Town6_MachoWoman_Dead && this.count <= this.Story3_2.Length)
 					{
-						int num7 = this.count % 2;
-						if (num7 == 0)
+						if (this.count % 2 == 0)
 						{
 							this.NameText.text = "マッチョ(女)";
 						}
-						else if (num7 == 1)
+						else if (this.count % 2 == 1)
 						{
 							this.NameText.text = "ティーダ";
 						}
@@ -896,12 +882,11 @@ public class Town6 : MonoBehaviour
 					{
 						if (this.count <= this.Story4.Length)
 						{
-							int num8 = this.count % 2;
-							if (num8 == 0)
+							if (this.count % 2 == 0)
 							{
 								this.NameText.text = "魔女";
 							}
-							else if (num8 == 1)
+							else if (this.count % 2 == 1)
 							{
 								this.NameText.text = "ティーダ";
 							}
@@ -920,12 +905,11 @@ public class Town6 : MonoBehaviour
 					}
 					else if (WorldMap.flg_Town6_Witch_Dead && this.count <= this.Story4_2.Length)
 					{
-						int num9 = this.count % 2;
-						if (num9 == 0)
+						if (this.count % 2 == 0)
 						{
 							this.NameText.text = "魔女";
 						}
-						else if (num9 == 1)
+						else if (this.count % 2 == 1)
 						{
 							this.NameText.text = "ティーダ";
 						}
@@ -1061,7 +1045,6 @@ public class Town6 : MonoBehaviour
 			Common.TalkWindow.SetActive(false);
 			Common.ShopWindow.SetActive(true);
 		}
-		yield break;
 	}
 	public virtual void OnButtonGungnir()
 	{
