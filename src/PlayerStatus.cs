@@ -179,10 +179,10 @@ public class PlayerStatus : MonoBehaviour
     public static bool flg_MagicSift;
 
     [NonSerialized]
-    public static float tmp1;
+    public static float SiftAttack;
 
     [NonSerialized]
-    public static float tmp2;
+    public static float SiftDefense;
 
     private float Swing;
 
@@ -397,10 +397,10 @@ public class PlayerStatus : MonoBehaviour
     }
 
     /// <summary>
-    /// Undoes an active sift potion when the battle ends by escape or by enemy death. tmp1 and tmp2
-    /// hold the amounts moved, so the reversal restores the stats from before the potion. For
-    /// example, Int 6 was halved to 3 and Str got +3, so undoing subtracts 3 from Str and adds 3
-    /// back to Int.
+    /// Undoes an active sift potion when the battle ends by escape or by enemy death. SiftAttack and
+    /// SiftDefense hold the amounts moved, so the reversal restores the stats from before the
+    /// potion. For example, Int 6 was halved to 3 and Str got +3, so undoing subtracts 3 from Str
+    /// and adds 3 back to Int.
     /// </summary>
     public static void MSift()
     {
@@ -408,10 +408,10 @@ public class PlayerStatus : MonoBehaviour
         {
             if (flg_MaterialSift)
             {
-                Str -= tmp1;
-                Vit -= tmp2;
-                Int += tmp1;
-                Mdf += tmp2;
+                Str -= SiftAttack;
+                Vit -= SiftDefense;
+                Int += SiftAttack;
+                Mdf += SiftDefense;
                 // Clearing the flag stops the reversal from running again on every later frame
                 // while the end condition still holds.
                 flg_MaterialSift = false;
@@ -421,10 +421,10 @@ public class PlayerStatus : MonoBehaviour
         {
             if (flg_MagicSift)
             {
-                Str += tmp1;
-                Vit += tmp2;
-                Int -= tmp1;
-                Mdf -= tmp2;
+                Str += SiftAttack;
+                Vit += SiftDefense;
+                Int -= SiftAttack;
+                Mdf -= SiftDefense;
                 flg_MagicSift = false;
             }
         }
@@ -948,8 +948,8 @@ public class PlayerStatus : MonoBehaviour
         }
         else
         {
-            // Only one sift can be active at a time. tmp1 and tmp2 hold a single set of amounts,
-            // and MSift reverses from them.
+            // Only one sift can be active at a time. SiftAttack and SiftDefense hold a single set of
+            // amounts, and MSift reverses from them.
             if (flg_MaterialSift || flg_MagicSift)
             {
                 Battle.TalkText.text = "既に使用しています  ";
@@ -967,10 +967,10 @@ public class PlayerStatus : MonoBehaviour
             MaterialSiftText.text = CardinalCommon.CountMaterialSift + "個  " + "魔力を犠牲に物理を強化";
             // The amounts are taken before the halving, so Int 6 moves 3 to Str and leaves Int at
             // 3.
-            tmp1 = Int / 2f;
-            tmp2 = Mdf / 2f;
-            Str += tmp1;
-            Vit += tmp2;
+            SiftAttack = Int / 2f;
+            SiftDefense = Mdf / 2f;
+            Str += SiftAttack;
+            Vit += SiftDefense;
             Int /= 2f;
             Mdf /= 2f;
             yield return new WaitForSeconds(0.5f);
@@ -1015,12 +1015,12 @@ public class PlayerStatus : MonoBehaviour
             CardinalCommon.CountMagicSift--;
             MagicSiftText.text = CardinalCommon.CountMagicSift + "個  " + "物理を犠牲に魔力を強化";
             // This mirrors MaterialSift, with half of Str and Vit moved into Int and Mdf.
-            tmp1 = Str / 2f;
-            tmp2 = Vit / 2f;
+            SiftAttack = Str / 2f;
+            SiftDefense = Vit / 2f;
             Str /= 2f;
             Vit /= 2f;
-            Int += tmp1;
-            Mdf += tmp2;
+            Int += SiftAttack;
+            Mdf += SiftDefense;
             yield return new WaitForSeconds(0.5f);
             Battle.flg_4 = true;
             Battle.flg_turn = true;
